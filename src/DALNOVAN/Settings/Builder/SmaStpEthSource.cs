@@ -1,0 +1,161 @@
+namespace DALNOVAN.Settings.Builder
+{
+    using System;
+    using DALNOVAN.CmdInterface;
+    using DALNOVAN.Solar.Inverter;
+    using DALNOVAN.Solar.Protocol;
+
+    /// <summary>
+    /// Converts the ETH source parameters (inverter "master") related to SMA STP wizard page to a list of device commands.
+    /// </summary>
+    internal class SmaStpEthSource : ModbusEthSource
+    {
+        public SmaStpEthSource(EthModuleParamHandler ethModuleParams) : base(ethModuleParams)
+        {
+        }
+
+        /// <summary>
+        /// Accepts the SunSpec protocol type, the same type that SmaInverterManagerEthSource
+        /// accepts.
+        /// </summary>
+        public override void AddInverter(SolarDisplayConfigurator.EthInverterParam invParam)
+        {
+            base.AddInverter(invParam);
+
+            if (invParam.SolarProtocol != SolarProtocolType.SunSpecModbusTcp)
+            {
+                throw new ArgumentException("invParam.SolarProtocol");
+            }
+        }
+
+        protected override string EthSourceName(SolarDisplayConfigurator.EthInverterParam invParam)
+        {
+            if (invParam == null)
+            {
+                throw new ArgumentNullException("invParam");
+            }
+            if (invParam.SolarProtocol != SolarProtocolType.SunSpecModbusTcp)
+            {
+                throw new ArgumentException("invParam.SolarProtocol");
+            }
+
+            // Only MODBUS is mapped; any other network protocol throws.
+            if (invParam.NetProtocol == NetworkProtocolType.MODBUS)
+            {
+                return "solar_modbus_tcp";
+            }
+
+            throw new NotImplementedException("SmaInverterManager NetProtocol");
+
+        }
+
+        protected override string SourceName
+        {
+            get
+            {
+                return "SmaStp";
+            }
+        }
+
+        /// <summary>
+        /// Unit 126 is what separates this source from SmaInverterManagerEthSource, which reads the
+        /// same registers on unit 125.
+        /// </summary>
+        protected override string UnitID
+        {
+            get
+            {
+                return "126";
+            }
+        }
+
+        protected override string RegisterOrder
+        {
+            get
+            {
+                return "high";
+            }
+        }
+
+        /// <summary>
+        /// The register layout is identical to SmaInverterManagerEthSource; only the unit ID and
+        /// SourceName differ.
+        /// </summary>
+        protected override ModbusValue PowerVal
+        {
+            get
+            {
+                return
+                    new ModbusValue()
+                    {
+                        Name = "POWER",
+                        RegAdr = "40199",
+                        RegCount = "2",
+                        DataType = "SINT16SUNSPEC",
+                        DecimalFactor = "0",
+                        Unit = "W",
+                        FunctionCode = "3"
+                    };
+            }
+        }
+
+        protected override ModbusValue EnergyVal
+        {
+            get
+            {
+                return
+                    new ModbusValue()
+                    {
+                        Name = "E_LIFE",
+                        RegAdr = "40209",
+                        RegCount = "3",
+                        DataType = "SINT32SUNSPEC",
+                        DecimalFactor = "0",
+                        Unit = "Wh",
+                        FunctionCode = "3"
+                    };
+
+            }
+        }
+
+        protected override ModbusValue EDayVal
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        protected override ModbusValue IntSolarVal
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        protected override ModbusValue TmpAmbientVal
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        protected override ModbusValue TmpModuleVal
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        protected override ModbusValue WindVelocityVal
+        {
+            get
+            {
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using DALNOVAN.CmdInterface.ETH;
+using SolarDisplayConfigurator.Inverter;
+using SolarDisplayConfigurator.Protocol;
+
+namespace SolarDisplayConfigurator.ConfigBuilder.ETH
+{
+    /// <summary>
+    /// Class to create the EthSource for KostalPikoCI-Inverters (Modbus).
+    /// 
+    /// Use the Features of a DALNOVAN.
+    /// </summary>
+    class KostalPikoCiEthSource : ModbusEthSource
+    {
+        #region Constructor
+
+        /// <summary>
+        /// Class to create the EthSource for KostalPikoCI-Inverters (Modbus).
+        /// </summary>
+        public KostalPikoCiEthSource(EthModuleParamHandler ethModuleParams)
+          : base(ethModuleParams)
+        {
+        }
+#endregion
+
+        #region public Methods
+
+        /// <summary>
+        /// Add the parameters of an Inverter to use the KostalPikoCI protocol.
+        /// </summary>
+        public override void AddInverter(EthInverterParam invParam)
+        {
+            // The protocol check runs only after the base call, so the base call has already run
+            // when a param with the wrong protocol is rejected.
+            base.AddInverter(invParam);
+            if (invParam.SolarProtocol != SolarProtocolType.KostalPikoCiModbusTcp)
+                throw new ArgumentException("invParam.SolarProtocol");
+        }
+
+        /// <summary>
+        /// Always false for Kostal Piko CI, so the energy observer is never enabled.
+        /// </summary>
+        public override bool EnableEnergyObserver
+        {
+            get { return false; }
+        }
+
+        #endregion
+
+        #region protected methods
+
+        /// <summary>
+        /// Only a Piko CI param using MODBUS gets a name. The exception text names a different
+        /// source, so do not rely on it when searching logs.
+        /// </summary>
+        protected override string EthSourceName(EthInverterParam invParam)
+        {
+            if (invParam == null)
+                throw new ArgumentNullException("invParam");
+            if (invParam.SolarProtocol != SolarProtocolType.KostalPikoCiModbusTcp)
+                throw new ArgumentException("invParam.SolarProtocol");
+            if (invParam.NetProtocol == NetworkProtocolType.MODBUS)
+                return "solar_modbus_tcp";
+            throw new NotImplementedException("SolarEdgeEthSource NetProtocol");
+        }
+
+        protected override string SourceName
+        {
+            //NOTE: this name must be the same as in the datalogger xml file
+            get { return "KostalPikoCI"; }
+        }
+
+        /// <summary>
+        /// FLOAT takes 2 registers, read from holding registers (function code 3) in "high"
+        /// register order. A new object is returned on each access.
+        /// </summary>
+        protected override ModbusValue PowerVal
+        {
+            get
+            {
+                return new ModbusValue
+                {
+                    Name = "POWER",
+                    RegAdr = "172",
+                    RegCount = "2",
+                    DataType = "FLOAT",
+                    DecimalFactor = "0",
+                    Unit = "W",
+                    FunctionCode = "3",
+                    RegisterOrder = "high",
+                };
+            }
+        }
+
+        /// <summary>
+        /// Lifetime energy shares register address 320 with the Piko IQ source, but the two sources
+        /// use the opposite register order.
+        /// </summary>
+        protected override ModbusValue EnergyVal
+        {
+            get
+            {
+                //NOTE: return null means disabled
+                return new ModbusValue
+                {
+                    Name = "E_LIFE",
+                    RegAdr = "320",
+                    RegCount = "2",
+                    DataType = "FLOAT",
+                    DecimalFactor = "0",
+                    Unit = "Wh",
+                    FunctionCode = "3",
+                    RegisterOrder = "high",
+                };
+            }
+        }
+
+        /// <summary>
+        /// Null disables daily energy for this source.
+        /// </summary>
+        protected override ModbusValue EDayVal
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        protected override ModbusValue IntSolarVal
+        {
+            get
+            {
+                //NOTE: return null means disabled
+                return null;
+            }
+        }
+
+        protected override ModbusValue TmpAmbientVal
+        {
+            get
+            {
+                //NOTE: return null means disabled
+                return null;
+            }
+        }
+
+        protected override ModbusValue TmpModuleVal
+        {
+            get
+            {
+                //NOTE: return null means disabled
+                return null;
+            }
+        }
+
+        protected override ModbusValue WindVelocityVal
+        {
+            get
+            {
+                //NOTE: return null means disabled
+                return null;
+            }
+        }
+
+        #endregion
+    }
+}
