@@ -10,7 +10,7 @@ using System.IO;
 
 using DALNOVAN.IO;
 
-namespace SolarDisplayConfigurator.DALNOVAN.IO
+namespace DALNOVAN.IO
 {
     /// <summary>
     /// Sends each command of the ComSource list as a UDP broadcast through every local IPv4

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace SolarDisplayConfigurator.DALNOVAN.IO
+namespace DALNOVAN.IO
 {
     /// <summary>
     /// Builds and parses the comma-separated key=value text exchanged with a display, for example
