@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SolarDisplayConfiguratorBase;
 using System.IO;
 using DALNOVAN.CmdInterface;
 using System.IO.Compression;

@@ -4,7 +4,6 @@ namespace SolarDisplayConfigurator
 
   using System.Resources;
   using System.Windows.Forms;
-  using SolarDisplayConfiguratorBase;
   using DALNOVAN.Calc;
   using DALNOVAN.Measurement;
 

@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using SolarDisplayConfigurator.Inverter;
 using DALNOVAN;
 using DALNOVAN.CmdInterface;
-using DALNOVAN.CmdInterface.ETH;
 using DALNOVAN.Config.Converter;
 using DALNOVAN.Evaluation;
 

@@ -1,6 +1,5 @@
 using DALNOVAN;
 using DALNOVAN.CmdInterface;
-using DALNOVAN.CmdInterface.ETH;
 using SolarDisplayConfigurator.ConfigBuilder.ETH;
 
 namespace SolarDisplayConfigurator

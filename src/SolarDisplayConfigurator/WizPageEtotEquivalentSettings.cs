@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DALNOVAN.Devices.Instrument;
 using DALNOVAN.Measurement;
-using DALNOVAN.Setup;
-using DALNOVAN.Ui;
 using SolarDisplayConfiguratorBase;
 
 namespace SolarDisplayConfigurator

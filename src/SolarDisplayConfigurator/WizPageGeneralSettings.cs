@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Data;
-using DALNOVAN.Protocol;
-using DALNOVAN.Utility;
 using DALNOVAN.Config.Converter;
 using DALNOVAN.Measurement;
 

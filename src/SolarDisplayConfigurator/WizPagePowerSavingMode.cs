@@ -1,4 +1,3 @@
-using SolarDisplayConfiguratorBase;
 using System;
 using System.Data;
 using System.Text;

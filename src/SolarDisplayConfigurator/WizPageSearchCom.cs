@@ -11,7 +11,6 @@ using DALNOVAN.AppData;
 using SolarDisplayConfigurator.Communication;
 using SolarDisplayConfiguratorBase;
 using SolarDisplayConfigurator.Properties;
-using DALNOVAN.Tools;
 
 
 namespace SolarDisplayConfigurator

@@ -13,7 +13,6 @@ using SolarDisplayConfiguratorBase;
 
 using DALNOVAN.AppData;
 using DALNOVAN.CmdInterface;
-using DALNOVAN.Communication;
 using DALNOVAN.Evaluation;
 using DALNOVAN.IO;
 

@@ -7,7 +7,6 @@ namespace SolarDisplayConfigurator
     using SolarDisplayConfigurator.Inverter;
     using SolarDisplayConfiguratorBase;
     using SolarDisplayConfigurator.ConfigBuilder.ETH;
-    using SolarDisplayConfigurator.ConfigBuilder.DALNOVAN;
     using SolarDisplayConfigurator.ConfigBuilder;
     using global::DALNOVAN.Measurement;
     using SolarDisplayConfigurator.Protocol;

@@ -5,8 +5,6 @@ using System.Resources;
 using System.IO.Compression;
 
 using SolarDisplayConfiguratorBase;
-using Ini;
-using SolarDisplay.Protocol;
 
 namespace SolarDisplayConfigurator
 {

@@ -9,8 +9,6 @@ using System.IO;
 using System.IO.Compression;
 
 using SolarDisplayConfiguratorBase;
-using Ini;
-using SolarDisplay.Protocol;
 using DALNOVAN.Config.ExtConfig;
 
 namespace SolarDisplayConfigurator

@@ -1,9 +1,7 @@
-using GC.FolderPath;
 using System.Collections.Generic;
 using System.Resources;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.Config.Converter;
-using DALNOVAN.Controller;
 
 
 namespace SolarDisplayConfigurator.Communication

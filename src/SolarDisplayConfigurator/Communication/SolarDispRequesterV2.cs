@@ -1,15 +1,12 @@
 using System;
 using System.Resources;
 
-using DALNOVAN.Utility;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.CmdInterface;
 using DALNOVAN.CmdInterface.CPU;
 using DALNOVAN.Config.Converter;
 using DALNOVAN.Config.Converter.V1;
 using DALNOVAN.Config.Converter.V2;
-using DALNOVAN.Config.Builder.Calc;
-using DALNOVAN.Config.Builder.Display;
 
 using SolarDisplayConfigurator.ConfigBuilder.CPU.V2;
 using SolarDisplayConfigurator.AppData;

@@ -4,7 +4,6 @@ using System.Linq;
 
 using DALNOVAN.CmdInterface;
 using DALNOVAN.CmdInterface.ETH;
-using DALNOVAN.Common;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.IO;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using DALNOVAN.CmdInterface;
 using DALNOVAN.CmdInterface.ETH;
-using DALNOVAN.Common;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.IO;
 

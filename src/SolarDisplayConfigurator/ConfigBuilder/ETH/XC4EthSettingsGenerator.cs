@@ -6,7 +6,6 @@ using DALNOVAN.CmdInterface;
 using DALNOVAN.CmdInterface.ETH;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.IO;
-using DALNOVAN.Calc;
 
 using SolarDisplayConfigurator.Inverter;
 using SolarDisplayConfigurator.Protocol;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DALNOVAN.Common;
 using DALNOVAN.Exceptions;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.IO;
-using DALNOVAN.Logging;
 using DALNOVAN.Calc;
 using DALNOVAN.CmdInterface.CPU;
 using SolarDisplayConfigurator.ConfigBuilder.Calc;

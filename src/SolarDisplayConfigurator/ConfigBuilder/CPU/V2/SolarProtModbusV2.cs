@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using DALNOVAN.CmdInterface;
 using DALNOVAN.CmdInterface.CPU;
-using DALNOVAN.Communication.Def;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.IO;
 using DALNOVAN.Measurement;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using DALNOVAN.CmdInterface.CPU;
-using DALNOVAN.Communication.Def;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.IO;
 

@@ -1,4 +1,3 @@
-using GC.FileDirectoryPath;
 using SolarDisplayConfigurator.Protocol;
 using System;
 using System.Collections.Generic;
