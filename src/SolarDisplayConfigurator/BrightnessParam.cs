@@ -25,15 +25,15 @@ namespace SolarDisplayConfigurator
         }
 
         /// <summary>
-        /// Maps 0..100 percent to 0..255. A positive extCorrection replaces the configured
-        /// correction; both are capped at 1.0. Example: 50 percent with correction 0.8 gives
+        /// Maps 0..100 percent to 0..255. A positive extCorrection replaces intCorrection; both
+        /// are capped at 1.0. Example: 50 percent with correction 0.8 gives
         /// round(40 / 100 * 255) = 102.
         /// </summary>
-        public static int PercentToBrightness(double percent, double extCorrection)
+        public static int PercentToBrightness(double percent, double extCorrection, double intCorrection)
         {
             if (percent < 0 || percent > 100) { throw new ArgumentOutOfRangeException("percent"); }
 
-            double correction = Properties.Settings.Default.brightnessCorrection;
+            double correction = intCorrection;
             correction = (correction <= 1.0) ? correction : 1.0;
 
             extCorrection = (extCorrection <= 1.0) ? extCorrection : 1.0;
@@ -47,11 +47,11 @@ namespace SolarDisplayConfigurator
         /// Inverse of PercentToBrightness with the same correction rules. Example: 102 with
         /// correction 0.8 gives 102 / 204 * 100 = 50. The result is capped at 100.
         /// </summary>
-        public static decimal BrightnessToPercent(int brightness, double extCorrection)
+        public static decimal BrightnessToPercent(int brightness, double extCorrection, double intCorrection)
         {
             if (brightness < 0) { throw new ArgumentOutOfRangeException("brightness"); }
 
-            double correctionMax = Properties.Settings.Default.brightnessCorrection;
+            double correctionMax = intCorrection;
             correctionMax = (correctionMax <= 1.0) ? correctionMax : 1.0;
 
             extCorrection = (extCorrection <= 1.0) ? extCorrection : 1.0;

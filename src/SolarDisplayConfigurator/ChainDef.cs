@@ -19,6 +19,12 @@ namespace SolarDisplayConfigurator
     /// </summary>
     public const string MIN_VER_CPU_POWER_SAVING = "2.00.03";
 
+    /// <summary>
+    /// CPU version passed while the chain is first built on the inverter interface page, before
+    /// a display is found: null means unknown, so the chain includes the power saving page.
+    /// </summary>
+    public const string strPageChainFirstEntryInverterTrigger = null;
+
     #endregion Fields
 
     #region Properties

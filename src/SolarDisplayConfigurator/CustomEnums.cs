@@ -34,6 +34,12 @@ namespace SolarDisplayConfigurator
         RS232 = 1,
         RS485 = 2,
         S0 = 3,
-        None = 4
+        None = 4,
+        SIM = 5,
+        Current_Loop = 6,
+        // Names the inverter classes use for their Ethernet interface.
+        RJ45_LAN = Ethernet,
+        ETHERNET_TCP_IP = Ethernet,
+        ETHERNET = Ethernet
     }
 }

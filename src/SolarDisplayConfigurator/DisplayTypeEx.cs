@@ -54,6 +54,14 @@ namespace SolarDisplayConfigurator
 
         #region Add and Remove MeasuredVariable
 
+        /// <summary>
+        /// Adds the variable on the first line.
+        /// </summary>
+        public void AddMeasuredVariable(MeasuredVariableType varType, Enum unit, int digits)
+        {
+            AddMeasuredVariable(varType, unit, digits, 0);
+        }
+
         public void AddMeasuredVariable(MeasuredVariableType varType, Enum unit, int digits, int line)
         {
             AddMeasuredVariable(varType, unit, digits, AUTO_DEC_DIGITS, line);

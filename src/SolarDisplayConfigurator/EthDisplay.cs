@@ -107,7 +107,7 @@ namespace SolarDisplayConfigurator
                     TcpClientCom tcpCom = new TcpClientCom() { IpAddress = IpAdr };
                     // A long receive timeout of 21 s.
                     tcpCom.RxContinueTout = 21000;
-                    if (comMode == ComMode.CPU)
+                    if (comMode == ComMode.Cpu)
                     {
                         tcpCom.Port = PortTunnel;
                         return tcpCom;
@@ -128,8 +128,10 @@ namespace SolarDisplayConfigurator
                     // not match the local network. Each mode uses a fixed pair of receive and
                     // transmit ports.
                     DALNOVAN.IO.UdpBroadcastCom udpCom = new DALNOVAN.IO.UdpBroadcastCom() { MacAddr = MacAdr };
+                    udpCom.LocalAddress = Properties.Settings.Default.udpLocalAddress;
+                    udpCom.TargetAddress = Properties.Settings.Default.udpTargetAddress;
                     udpCom.RxContinueTout = 20000;
-                    if (comMode == ComMode.CPU)
+                    if (comMode == ComMode.Cpu)
                     {
                         udpCom.RxPort = 20230;
                         udpCom.TxPort = 20220;
@@ -150,7 +152,7 @@ namespace SolarDisplayConfigurator
             else
             {
                 FileCom fileCom = new FileCom();
-                if (comMode == ComMode.CPU)
+                if (comMode == ComMode.Cpu)
                 {
                     fileCom.FilePath = WizardData.CONFIG_FILE_CPU_PATH;
                     return fileCom;
@@ -175,7 +177,7 @@ namespace SolarDisplayConfigurator
         {
             // Kann nur bei einer neu gefundenen Hardware verwendet werden,
             // da bei einer soc-gelesenen Hardware die UDP Broadcast Device-Info-Daten nicht vorliegen.
-            if (Detection != DispDetectionType.Browsed)
+            if (Detection != DispDetectionType.Scanned)
             {
                 // Only browsed devices carry the Ethernet version read from device info.
                 return false;

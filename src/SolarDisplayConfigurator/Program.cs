@@ -90,10 +90,10 @@ namespace SolarDisplayConfigurator
             ReadCmdLineUserSettingsFile(RmMessage);
 
             // Eth Datenquellen aus Settings
-            global::DALNOVAN.CmdInterface.ETH.EthModuleParamHandler.EthDataSourceCount = Settings.Default.ethSrcCountXC4P;
+            global::DALNOVAN.CmdInterface.ETH.EthModuleParamHandler.EthDataSourceCount = (int)Settings.Default.ethSrcCountXC4P;
             // These limits are set before the parameter handlers are forced into existence below,
             // presumably so that the handlers pick them up when they initialise.
-            global::DALNOVAN.CmdInterface.ETH.EthModuleParamHandler.EthHostListMaxHosts = Settings.Default.ethHostListMaxHosts;
+            global::DALNOVAN.CmdInterface.ETH.EthModuleParamHandler.EthHostListMaxHosts = (int)Settings.Default.ethHostListMaxHosts;
             // Force initialisation of ParamHandlers
             global::DALNOVAN.CmdInterface.XC4GlobalParams g = global::DALNOVAN.CmdInterface.XC4GlobalParams.GetGlobalParams("2.04");
             // The handler values are never used. Reading the properties only forces the handlers

@@ -39,7 +39,7 @@ namespace SolarDisplayConfigurator
 
         public override IComChannel GetComChannel(ComMode comMode)
         {
-            if (comMode == ComMode.CPU)
+            if (comMode == ComMode.Cpu)
             {
                 if (Detection != DispDetectionType.Virtual)
                 {

@@ -45,6 +45,8 @@ namespace SolarDisplayConfigurator
             _ethScanner.Retry = 2;
             _ethScanner.BroadcastRequest = "PelmetoDeviceSearch";
             _ethScanner.ResponseParser = new EthDevSearchResponseParser();
+            _ethScanner.LocalAddress = Properties.Settings.Default.udpLocalAddress;
+            _ethScanner.TargetAddress = Properties.Settings.Default.udpTargetAddress;
             _ethScanner.DevResponseEvent += new EthXC4Scanner.DevResponseEventHandler(_ethScanner_DevResponseEvent);
             _ethScanner.ScanFinishedEvent += new EthXC4Scanner.ScanFinishedEventHandler(_ethScanner_DevRequestFinishedEvent);
         }
@@ -63,7 +65,7 @@ namespace SolarDisplayConfigurator
         {
             progressBarConfig.Value = progressBarConfig.Minimum;
             if (_wizardData.Display is EthDisplay 
-                && _wizardData.Display.Detection == DispDetectionType.Device)
+                && _wizardData.Display.Detection == DispDetectionType.Scanned)
             {
                 // A scan runs first only for an Ethernet display detected as a device and only
                 // when scanBeforeConfig is set; configuration then starts from the scan finished
@@ -188,10 +190,10 @@ namespace SolarDisplayConfigurator
         {
             if (errList == null)
                 throw new ArgumentNullException("errList");
-            // Only the first entry decides the message: a CPU error code there means the display
+            // Only the first entry decides the message: a reply timeout there means the display
             // did not answer, anything else, or an empty list, gives the generic transmit failure
             // text.
-            if (errList.Count > 0 && errList[0].ErrCode == XC4Targets.Cpu)
+            if (errList.Count > 0 && errList[0].ErrCode == XC4ConfigErrCode.RxTimeOut)
                 return _rmMessage.GetString("strErrDisplayNotResponding");
             return _rmMessage.GetString("strErrTransmitSettingsFailed");
         }
@@ -357,7 +359,7 @@ namespace SolarDisplayConfigurator
                 StoreSettings();
                 StoreReflectionSettings();
 
-                // The page closes only when the result is ConfigFinished and the autoCloseApp
+                // The page closes only when the result is Success and the autoCloseApp
                 // setting was on when the page was built.
                 if (ReportConfigResult() && _closeAfterConfig)
                 {
@@ -422,8 +424,8 @@ namespace SolarDisplayConfigurator
             // the error log is written, so the zip also holds that log.
             CreateLogZip();
             XC4ConfigResult result = _configurator.ConfigResult;
-            XC4Targets target = _configurator.ConfigTarget;
-            if (result == XC4ConfigResult.ConfigFinished)
+            XC4ConfigTarget target = _configurator.ConfigTarget;
+            if (result == XC4ConfigResult.Success)
             {
                 string msg = _rmMessage.GetString("strErrTransmitSettingsSuccess");
                 if (_wizardData.Display.Detection == DispDetectionType.Virtual)

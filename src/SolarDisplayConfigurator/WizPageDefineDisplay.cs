@@ -677,7 +677,7 @@ namespace SolarDisplayConfigurator
         }
 
         /// <summary>
-        /// Returns the index of the preferred unit, e.g. kW for PAC, MWh for total and yearly
+        /// Returns the index of the preferred unit, e.g. kW for power, MWh for total and yearly
         /// energy, kWh for daily and monthly energy, t for CO2. Falls back to index 0 when the
         /// variable has no preference or the unit is not in the list.
         /// </summary>
@@ -687,7 +687,7 @@ namespace SolarDisplayConfigurator
             
             switch (varType)
             {
-                case MeasuredVariableType.PAC:
+                case MeasuredVariableType.Power:
                     LocalizedUnit unit = locUnit.Find(item => (UnitPower)item.Unit == UnitPower.kW);
                     if (unit != null)
                     {
@@ -783,12 +783,9 @@ namespace SolarDisplayConfigurator
 
         private bool FindExcludedVariable(MeasuredVariableType[] varLine, int start)
         {
-            // The exclusion applies only to the XCOM_232i protocol; for every other protocol any
-            // mix is accepted.
-            if (this.m_wizardData.Inverter.SelectedSolarProtocol != ProtocolType.XCOM_232i)
-            {
-                return false;
-            }
+            // The exclusion applies only to the XCOM_232i protocol, which SolarProtocolType does
+            // not offer; for every protocol it has any mix is accepted.
+            return false;
 
             var mvt = new List<MeasuredVariableType>(new[] { MeasuredVariableType.EnergyDay, MeasuredVariableType.EnergyMonth, MeasuredVariableType.EnergyYear });
             if (mvt.FindIndex(item => item == varLine[start]) < 0)

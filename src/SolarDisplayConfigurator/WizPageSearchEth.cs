@@ -81,6 +81,8 @@ namespace SolarDisplayConfigurator
             _ethScanner = new EthXC4Scanner(20100, 20000);
             _ethScanner.BroadcastRequest = "PelmetoDeviceSearch";
             _ethScanner.ResponseParser = new EthDevSearchResponseParser();
+            _ethScanner.LocalAddress = Properties.Settings.Default.udpLocalAddress;
+            _ethScanner.TargetAddress = Properties.Settings.Default.udpTargetAddress;
             // Both handlers are raised on the scanner's thread, which is why list and UI updates
             // are marshalled with Invoke.
             _ethScanner.DevResponseEvent += new EthXC4Scanner.DevResponseEventHandler(_ethScanner_DevResponseEvent);
@@ -267,7 +269,7 @@ namespace SolarDisplayConfigurator
             }
             else
             {
-                if (EthScanFinishedEventArgs.EndResult.OK != e.Result)
+                if (EthScanResult.Success != e.Result)
                 {
                     StringBuilder str = new StringBuilder(_rmMessage.GetString("strErrNet"));
                     // AppendLine adds its own line break after "\r\n", so a blank line separates

@@ -170,7 +170,7 @@ namespace SolarDisplayConfigurator
                     bool energyObserver;
                     try
                     {
-                        PageEthSourceBuilder sourceBuilder =
+                        XC4EthSourceBuilder sourceBuilder =
                             EthSourceFactory.CreateEthSourceBuilder(inverter, inverter.SelectedSolarProtocol, _wizardData, _wizardData.XC4GlobalParams.EthModuleParamHandler);
                         energyObserver = sourceBuilder.EnableEnergyObserver;
                     }

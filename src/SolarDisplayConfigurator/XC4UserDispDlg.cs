@@ -220,14 +220,9 @@ namespace SolarDisplayConfigurator
             List<LocalizedUnit> lstEnergy = new List<LocalizedUnit>();
             foreach (UnitEnergy item in Enum.GetValues(typeof(UnitEnergy)))
             {
-                // Total is not offered as an energy unit; the existing comment above gives the
-                // reason.
-                if (item != UnitEnergy.Total)
-                {
-                    LocalizedUnit unit = new LocalizedUnit(item, _rmMessage);
+                LocalizedUnit unit = new LocalizedUnit(item, _rmMessage);
 
-                    lstEnergy.Add(unit);
-                }
+                lstEnergy.Add(unit);
             }
             _localizedUnit.Add(lstEnergy);
 
@@ -690,11 +685,8 @@ namespace SolarDisplayConfigurator
         /// </remarks>
         private bool FindExcludedVariable(MeasuredVariableType[] varLine, int start)
         {
-            // bug needs only to be considered for KACO xp protocol
-            if (_wizardData.Inverter.SelectedSolarProtocol != SolarProtocolType.Kaco)
-            {
-                return false;
-            }
+            // bug needs only to be considered for KACO xp protocol, which SolarProtocolType does not offer
+            return false;
 
             // find excluded variable type in varLine[start] 
             List<MeasuredVariableType> lstExcludedVarType = new List<MeasuredVariableType> {

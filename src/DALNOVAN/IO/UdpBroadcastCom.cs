@@ -43,7 +43,7 @@ namespace DALNOVAN.IO
         private ManualResetEvent _writeDoneEvent = new ManualResetEvent(true);
         /// <summary>
         /// While signalled, the read thread ignores replies, so a reply is only handled after the
-        /// write thread has finished sending and reset it.
+        /// write thread has reset it for the next send.
         /// </summary>
         private ManualResetEvent _lockRxEvent = new ManualResetEvent(true);
 
@@ -133,6 +133,12 @@ namespace DALNOVAN.IO
             }
         }
         public string MacAddr { get; set; }
+        /// <summary>
+        /// Local address to bind and the address to send to; empty binds every interface that is
+        /// up and sends to the broadcast address.
+        /// </summary>
+        public string LocalAddress { get; set; }
+        public string TargetAddress { get; set; }
         #endregion Properties
 
         //-------------------- Interface IDispose ---------
@@ -223,9 +229,11 @@ namespace DALNOVAN.IO
                 return false;
             }
 
-            _broadcastEndPoint = new IPEndPoint(IPAddress.Broadcast, TxPort);
+            _broadcastEndPoint = new IPEndPoint(string.IsNullOrEmpty(TargetAddress) ? IPAddress.Broadcast : IPAddress.Parse(TargetAddress), TxPort);
 
-            List<IPEndPoint> endPoints = CreateLocalEndPoints(RxPort);
+            List<IPEndPoint> endPoints = string.IsNullOrEmpty(LocalAddress)
+                                             ? CreateLocalEndPoints(RxPort)
+                                             : new List<IPEndPoint> { new IPEndPoint(IPAddress.Parse(LocalAddress), RxPort) };
             foreach (IPEndPoint localEndPoint in endPoints)
             {
                 UdpInfo ui = new UdpInfo();
@@ -425,6 +433,8 @@ namespace DALNOVAN.IO
 
             try
             {
+                // Released before sending, so a reply that comes back at once is not dropped.
+                _lockRxEvent.Reset();
                 lock (_lockUdpCom)
                 {
                     foreach (UdpInfo ui in _udpCom)
@@ -435,14 +445,14 @@ namespace DALNOVAN.IO
 
                 _writeDoneEvent.Set();
 
-                _lockRxEvent.Reset();
                 // On timeout the error is reported and the sequence continues with the next
-                // command instead of stopping.
+                // command instead of stopping. The next command is sent from here, after the wait
+                // has seen the event, so its Reset cannot hide the Set from this wait.
                 if (_rxDataEvent.WaitOne(RxContinueTout) == false)
                 {
                     OnReportError(new ComChannelErrorEventArgs(ComError.RxTimeOut, _cmd));
-                    ContinueTransmission();
                 }
+                ContinueTransmission();
             }
             catch (Exception)
             {
@@ -495,11 +505,10 @@ namespace DALNOVAN.IO
                                 int eot = ComSourceHelper.DetectEot(_comSource, _respPacket.Response);
                                 if (eot > -1)
                                 {
-                                    _rxDataEvent.Set();
-
+                                    _lockRxEvent.Set();
                                     rxData = _respPacket.Response.Substring(0, eot);
                                     _comSource.ResponseHandler(rxData, _cmd);
-                                    ContinueTransmission();
+                                    _rxDataEvent.Set();
                                 }
                             }
                         }

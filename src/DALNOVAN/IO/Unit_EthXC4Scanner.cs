@@ -117,6 +117,13 @@ namespace DALNOVAN.IO
 
         public List<string> LogMsg { get; private set; }
 
+        /// <summary>
+        /// Local address to send from and the address to send to; empty uses every interface that
+        /// is up and the broadcast address.
+        /// </summary>
+        public string LocalAddress { get; set; }
+        public string TargetAddress { get; set; }
+
         #endregion
 
         #region constructor
@@ -205,6 +212,22 @@ namespace DALNOVAN.IO
         {
             var scanFinishedEventArgs = new EthScanFinishedEventArgs(EthScanResult.Success);
 
+            if (!string.IsNullOrEmpty(LocalAddress))
+            {
+                IPAddress localIp = IPAddress.Parse(LocalAddress);
+                try
+                {
+                    DoRequest(localIp);
+                }
+                catch (SocketException exc)
+                {
+                    AddError(scanFinishedEventArgs, localIp, exc);
+                }
+
+                OnRequestDevFinished(scanFinishedEventArgs);
+                return;
+            }
+
             foreach (var nework in NetworkInterface.GetAllNetworkInterfaces())
             {
                 if (nework.OperationalStatus != OperationalStatus.Up)
@@ -231,12 +254,7 @@ namespace DALNOVAN.IO
                     {
                         // One failing interface does not end the scan; its error is recorded and
                         // the next address or interface is tried.
-                        scanFinishedEventArgs.Result = EthScanResult.Error;
-                        string errMessage = string.Format("IP {0}\r\nError {1}\r\n{2}\r\n", 
-                                                         ui.Address.ToString(), 
-                                                         exc.ErrorCode, 
-                                                         exc.Message);
-                        scanFinishedEventArgs.ErrMessage.Add(errMessage);
+                        AddError(scanFinishedEventArgs, ui.Address, exc);
                     }  
                 }
                 
@@ -249,6 +267,16 @@ namespace DALNOVAN.IO
 
             // eot
             OnRequestDevFinished(scanFinishedEventArgs);
+        }
+
+        private void AddError(EthScanFinishedEventArgs scanFinishedEventArgs, IPAddress address, SocketException exc)
+        {
+            scanFinishedEventArgs.Result = EthScanResult.Error;
+            string errMessage = string.Format("IP {0}\r\nError {1}\r\n{2}\r\n", 
+                                             address.ToString(), 
+                                             exc.ErrorCode, 
+                                             exc.Message);
+            scanFinishedEventArgs.ErrMessage.Add(errMessage);
         }
 
         /// <summary>
@@ -266,7 +294,8 @@ namespace DALNOVAN.IO
                         
             using (var udpClient = new UdpClient(ipEndPointRx))
             {
-                IPEndPoint ipEndPointTx = new IPEndPoint(IPAddress.Broadcast, _txPort);
+                IPAddress targetIp = string.IsNullOrEmpty(TargetAddress) ? IPAddress.Broadcast : IPAddress.Parse(TargetAddress);
+                IPEndPoint ipEndPointTx = new IPEndPoint(targetIp, _txPort);
                 IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
                  
                 while (quatro < Retry)

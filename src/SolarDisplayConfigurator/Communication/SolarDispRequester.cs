@@ -18,7 +18,7 @@ namespace SolarDisplayConfigurator.Communication
 
 
 
-        public abstract global::DALNOVAN.Config.Converter.BrightnessParam Brightness
+        public abstract BrightnessParam Brightness
         { get; protected set; }
         public abstract NetworkParam Network
         { get; protected set; }
@@ -26,15 +26,15 @@ namespace SolarDisplayConfigurator.Communication
         { get; protected set; }
         public abstract StandbyParam Standby
         { get; protected set; }
-        public abstract global::DALNOVAN.Config.Converter.DateTimeValue TimeValue
+        public abstract DateTimeValue TimeValue
         { get; protected set; }
-        public abstract global::DALNOVAN.Config.Converter.DateTimeValue DateValue
+        public abstract DateTimeValue DateValue
         { get; protected set; }
         public abstract VerboseValue[] VerboseValues
         { get; protected set; }
         public abstract IntensityValue[] IntensityValues
         { get; protected set; }
-        public abstract global::DALNOVAN.Config.Converter.SystemParameter SystemParameter
+        public abstract SystemParameter SystemParameter
         { get; protected set; }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace SolarDisplayConfigurator.Inverter
 
         private const string myName = "ABB PVS";
 
-        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.ETHERNET_TCP_IP };
+        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.Ethernet };
         /// <summary>
         /// This device is read through the generic SunSpec Modbus TCP protocol, not a
         /// device-specific one.

@@ -23,7 +23,7 @@ namespace SolarDisplayConfigurator.Inverter
 
         private const string myName = "Cavazzoni associati";
 
-        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.ETHERNET_TCP_IP };
+        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.Ethernet };
         /// <summary>
         /// This device uses the RilhevaEpiModbusTcpV4 protocol.
         /// </summary>

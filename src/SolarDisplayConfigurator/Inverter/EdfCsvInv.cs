@@ -7,7 +7,7 @@ namespace SolarDisplayConfigurator.Inverter
 {
     internal class EdfCsvInv : SolarInverter, IEthernetInverter
     {
-        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.ETHERNET_TCP_IP };
+        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.Ethernet };
         private static readonly SolarProtocolType[] mySolarProtocols = new SolarProtocolType[] { SolarProtocolType.EdfCsv };
         /// <summary>
         /// Data is fetched over FTP, not Modbus, so this class does not implement

@@ -16,7 +16,7 @@ namespace SolarDisplayConfigurator.Inverter
         public const int MIN_UPDATE_TIME_SEC = 5;
         public const string IP_ADR = "169.254.0.180";
 
-        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.ETHERNET_TCP_IP };
+        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.Ethernet };
         private static readonly SolarProtocolType[] mySolarProtocols = new SolarProtocolType[] { SolarProtocolType.FroniusWeb, SolarProtocolType.FroniusModbusTCP };
         /// <summary>
         /// Not static or readonly, because the network protocol list depends on the selected solar

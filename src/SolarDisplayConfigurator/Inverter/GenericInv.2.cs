@@ -110,7 +110,7 @@ namespace SolarDisplayConfigurator.Inverter
         public const int MIN_UPDATE_TIME_SEC = 30;
         public const string IP_ADR = "192.168.0.168";
 
-        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.ETHERNET };
+        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.Ethernet };
         private static readonly Protocol.SolarProtocolType[] mySolarProtocols = new Protocol.SolarProtocolType[] { Protocol.SolarProtocolType.SmaRpc };
 
         private static readonly NetworkProtocolType[] myNetProtocols = new NetworkProtocolType[] { NetworkProtocolType.HTTP, NetworkProtocolType.UDP }; 

@@ -151,12 +151,12 @@ namespace SolarDisplayConfigurator.Inverter
             }
         }
         /// <summary>
-        /// HTTP allows ports from 80 and FTP and MODBUS from 1, while TCPIP and TCP start at 1024.
+        /// HTTP allows ports from 80 and FTP and MODBUS from 1, while UDP and TCP start at 1024.
         /// </summary>
         public int MinNetPort
         {
             get { 
-                if (SelectedNetProtocol == NetworkProtocolType.TCPIP) { return 1024; }
+                if (SelectedNetProtocol == NetworkProtocolType.UDP) { return 1024; }
                 else if (SelectedNetProtocol == NetworkProtocolType.HTTP) { return 80; }
                 else if (SelectedNetProtocol == NetworkProtocolType.TCP) { return 1024; }
                 else if (SelectedNetProtocol == NetworkProtocolType.FTP) { return 1; }
@@ -166,7 +166,7 @@ namespace SolarDisplayConfigurator.Inverter
         public int MaxNetPort
         {
             get {
-                if (SelectedNetProtocol == NetworkProtocolType.TCPIP) { return 65535; }
+                if (SelectedNetProtocol == NetworkProtocolType.UDP) { return 65535; }
                 else if (SelectedNetProtocol == NetworkProtocolType.HTTP) { return 65535; }
                 else if (SelectedNetProtocol == NetworkProtocolType.TCP) { return 65535; }
                 else if (SelectedNetProtocol == NetworkProtocolType.FTP) { return 65535; }
@@ -174,12 +174,12 @@ namespace SolarDisplayConfigurator.Inverter
                 else throw new NotSupportedException(); }
         }
         /// <summary>
-        /// Defaults per protocol: TCPIP 34268, HTTP 80, TCP 21062, FTP 21, MODBUS 502.
+        /// Defaults per protocol: UDP 34268, HTTP 80, TCP 21062, FTP 21, MODBUS 502.
         /// </summary>
         public int DefNetPort
         {
             get {
-                if (SelectedNetProtocol == NetworkProtocolType.TCPIP) { return 34268; }
+                if (SelectedNetProtocol == NetworkProtocolType.UDP) { return 34268; }
                 else if (SelectedNetProtocol == NetworkProtocolType.HTTP) { return 80; }
                 else if (SelectedNetProtocol == NetworkProtocolType.TCP) { return 21062; }
                 else if (SelectedNetProtocol == NetworkProtocolType.FTP) { return 21; }

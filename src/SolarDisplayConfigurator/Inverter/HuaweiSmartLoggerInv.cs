@@ -16,7 +16,7 @@ namespace SolarDisplayConfigurator.Inverter
         public readonly static InverterInterfaceType[] myInterfaces = new InverterInterfaceType[1]
         {
             // besser ist wenn RS485
-            InverterInterfaceType.RJ45_LAN
+            InverterInterfaceType.Ethernet
         };
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace SolarDisplayConfigurator.Inverter
                 _supportedSolarProtocols = mySerProtocols;
                 _defSolarProtocol = mySerProtocols[0];
             }
-            else if (SelectedInterface == InverterInterfaceType.RJ45_LAN)
+            else if (SelectedInterface == InverterInterfaceType.Ethernet)
             {
                 _supportedSolarProtocols = myEthProtocols;
                 _defSolarProtocol = myEthProtocols[0];

@@ -15,7 +15,7 @@ namespace SolarDisplayConfigurator.Inverter
         /// </summary>
         public readonly static InverterInterfaceType[] myInterfaces = new InverterInterfaceType[1]
         {
-            InverterInterfaceType.RJ45_LAN
+            InverterInterfaceType.Ethernet
         };
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace SolarDisplayConfigurator.Inverter
 
         private const string myName = "Unipoin";
 
-        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.ETHERNET_TCP_IP };
+        public static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[] { InverterInterfaceType.Ethernet };
         private static readonly SolarProtocolType[] mySolarProtocols = new SolarProtocolType[] { SolarProtocolType.UnipoinModbusTcp };
         private static readonly NetworkProtocolType[] myNetProtocols = new NetworkProtocolType[] { NetworkProtocolType.MODBUS };
 

@@ -168,5 +168,23 @@ namespace SolarDisplayConfigurator.Properties {
                 return ((uint)(this["ethSrcCountXC4P"]));
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string udpLocalAddress {
+            get {
+                return ((string)(this["udpLocalAddress"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string udpTargetAddress {
+            get {
+                return ((string)(this["udpTargetAddress"]));
+            }
+        }
     }
 }

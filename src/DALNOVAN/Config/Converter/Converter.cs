@@ -24,4 +24,11 @@ namespace DALNOVAN.Config.Converter
         LedFieldYellow, //DALNOVAN
         LedFieldWhite, //DALNOVAN
     }
+
+    /// <summary>
+    /// The relay output of a display; WizardData only holds it.
+    /// </summary>
+    public class RelayDevice
+    {
+    }
 }

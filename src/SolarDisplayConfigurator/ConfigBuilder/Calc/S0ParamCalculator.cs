@@ -581,7 +581,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.Calc
             // explicitly. The dot position and minimum digits are taken from the value after this
             // override.
             if (_decimalDigitsPower > 0 &&
-                PowerUnit == UnitPower.Watts)
+                PowerUnit == UnitPower.W)
             {
                 _decimalDigitsPower = 0;
             }
@@ -776,7 +776,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.Calc
             {
                 help = Math.Pow(10, -_decimalDigitsPower);
             }
-            else if ( PowerUnit == UnitPower.Watts )
+            else if ( PowerUnit == UnitPower.W )
             {
                 // Example: 1 decimal in W gives 10^-4 kW. Only kW and Watts are supported; any
                 // other unit throws.

@@ -90,7 +90,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.ETH
                 ethSource = new PelmetoConfigurableModbusTcpEthSource(ethModuleParams, wizardData);
             else if (solarProtocol == SolarProtocolType.SungrowSHxRTModbusTcp)
                 ethSource = new SungrowSHxRTEthSource(ethModuleParams);
-            else if (solarProtocol == SolarProtocolType.PelmetoEthSimulator)
+            else if (solarProtocol == SolarProtocolType.S0)
                 ethSource = new PelmetoEthSimulatorSource(ethModuleParams);
             // Reached when the protocol is unknown, or when a shared protocol is used with an
             // unlisted device type.

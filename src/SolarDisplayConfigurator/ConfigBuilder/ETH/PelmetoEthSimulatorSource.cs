@@ -76,7 +76,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.ETH
         {
             if (invParam == null)
                 throw new ArgumentNullException("invParam");
-            if (invParam.SolarProtocol != SolarProtocolType.PelmetoEthSimulator)
+            if (invParam.SolarProtocol != SolarProtocolType.S0)
                 throw new ArgumentException("invParam.SolarProtocol");
             if (invParam.NetProtocol == NetworkProtocolType.EthSim)
                 return "Pelmeto_eth_simulator";

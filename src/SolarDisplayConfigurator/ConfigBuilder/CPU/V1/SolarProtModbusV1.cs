@@ -89,10 +89,10 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
             XC4ParamConverter.XC4ParamListToSetCmdList(this._displaySettings.ConfigCO2DerivedDisplay().ToArray(), msgBuffer, XC4CpuCmdList.cmdSet);
 
             // Einstellungen für ToggleDisplay ETot-Äquivalent1
-            XC4ParamConverter.XC4ParamListToSetCmdList(this._displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_1, this._wizardData.GeneralParameter.EtotEquivalentFactor_1).ToArray(), msgBuffer, XC4CpuCmdList.cmdSet);
+            XC4ParamConverter.XC4ParamListToSetCmdList(this._displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_1, (double)this._wizardData.GeneralParameter.EtotEquivalentFactor_1).ToArray(), msgBuffer, XC4CpuCmdList.cmdSet);
 
             // Einstellungen für ToggleDisplay ETot-Äquivalent2
-            XC4ParamConverter.XC4ParamListToSetCmdList(this._displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_2, this._wizardData.GeneralParameter.EtotEquivalentFactor_2).ToArray(), msgBuffer, XC4CpuCmdList.cmdSet);
+            XC4ParamConverter.XC4ParamListToSetCmdList(this._displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_2, (double)this._wizardData.GeneralParameter.EtotEquivalentFactor_2).ToArray(), msgBuffer, XC4CpuCmdList.cmdSet);
 
 
             this._cmdList.AddRange(ComSourceItemBuilder.ItemList(msgBuffer));

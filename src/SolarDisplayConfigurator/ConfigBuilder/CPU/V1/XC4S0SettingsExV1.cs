@@ -4,6 +4,7 @@ using DALNOVAN.Exceptions;
 using DALNOVAN.Config.Builder;
 using DALNOVAN.IO;
 using DALNOVAN.Calc;
+using DALNOVAN.CmdInterface;
 using DALNOVAN.CmdInterface.CPU;
 using SolarDisplayConfigurator.ConfigBuilder.Calc;
 using DALNOVAN.Measurement;
@@ -138,7 +139,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
             {
                 if (_wizardData.GeneralParameter == null)
                     throw new ArgumentNullException("_wizardData.GeneralParameter");
-                k = _wizardData.GeneralParameter.CO2Factor;
+                k = (double)_wizardData.GeneralParameter.CO2Factor;
             }
 
             S0ParamCalculator s0 = new S0ParamCalculator();
@@ -150,20 +151,20 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
             s0.CO2Factor = k;
             // Reads GeneralParameter even when no CO2 variable exists; the null check above does
             // not cover this case.
-            s0.EtotEquivalentFactor1 = _wizardData.GeneralParameter.EtotEquivalentFactor_1;
-            s0.EtotEquivalentFactor2 = _wizardData.GeneralParameter.EtotEquivalentFactor_2;
+            s0.EtotEquivalentFactor1 = (double)_wizardData.GeneralParameter.EtotEquivalentFactor_1;
+            s0.EtotEquivalentFactor2 = (double)_wizardData.GeneralParameter.EtotEquivalentFactor_2;
 
             DisplayVariable powerVar = _displayType.GetVariable(MeasuredVariableType.Power);
             // byte.MaxValue stands for a variable the display does not show; its Calc call below
             // is skipped.
             s0.PowerDigits = powerVar != null ? powerVar.Digits : byte.MaxValue;
-            s0.PowerUnit = powerVar != null ? (UnitPower)powerVar.Unit : UnitPower.Watt;
+            s0.PowerUnit = powerVar != null ? (UnitPower)powerVar.Unit : UnitPower.W;
             DisplayVariable energyVar = _displayType.GetVariable(MeasuredVariableType.EnergyTotal);
             s0.EnergyDigits = energyVar != null ? energyVar.Digits : byte.MaxValue;
             s0.EnergyUnit = energyVar != null ? (UnitEnergy)energyVar.Unit : UnitEnergy.kWh;
             DisplayVariable co2Var = _displayType.GetVariable(MeasuredVariableType.CO2);
             s0.CO2Digits = co2Var != null ? co2Var.Digits : byte.MaxValue;
-            s0.CO2Unit = co2Var != null ? (UnitMass)co2Var.Unit : UnitMass.gram;
+            s0.CO2Unit = co2Var != null ? (UnitMass)co2Var.Unit : UnitMass.kg;
             DisplayVariable equivalentVar1 = _displayType.GetVariable(MeasuredVariableType.EtotEquivalent_1);
             s0.EtotEquivalentDigits1 = equivalentVar1 != null ? equivalentVar1.Digits : byte.MaxValue;
             DisplayVariable equivalentVar2 = _displayType.GetVariable(MeasuredVariableType.EtotEquivalent_2);

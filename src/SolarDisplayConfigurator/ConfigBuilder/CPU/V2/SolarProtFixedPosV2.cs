@@ -67,8 +67,8 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
             XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigEdayDisplay().ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
             XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigPowerDisplay().ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
             XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigCO2DerivedDisplay().ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
-            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_1, _wizardData.GeneralParameter.EtotEquivalentFactor_1).ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
-            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_2, _wizardData.GeneralParameter.EtotEquivalentFactor_2).ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
+            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_1, (double)_wizardData.GeneralParameter.EtotEquivalentFactor_1).ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
+            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_2, (double)_wizardData.GeneralParameter.EtotEquivalentFactor_2).ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
             XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigEdayDerivedDisplay().ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
             XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigIndependentSecondaryVariableDisplay().ToArray(), displayCmdList, XC4CpuCmdList.cmdSet);
 
@@ -81,7 +81,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
             List<string> cmdTmp = new List<string>();
 
             string startChar = "";
-            if (_protocolDef.DecMode == DecPointMode.Fixed)
+            if (_protocolDef.DecMode == DecPointMode.Fix)
             {
                 // Only a printable decimal point (above 0x20 space) goes into the fill-ignore set;
                 // space or control characters are left out.
@@ -145,7 +145,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
             }
             else if (_wizardData.InverterInterface == InverterInterfaceType.SIM)
             {
-                IInverterConf inverter = _wizardData.Inverter;
+                SolarInverter inverter = _wizardData.Inverter;
                 // SIM always uses port index 3 and leaves every baud rate at -1.
                 commandList = XC4UserParamBuilderV2.InitReaderPort(iPortIdx: 3, iRs232Bd: -1, iRs485Bd: -1, iRefRs485Bd: -1/*DALNOVAN-Treiber setzt diese Parameter selber*/);
             }

@@ -85,8 +85,8 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
 
             // The two energy equivalents are both derived from total energy and differ only in
             // variable type and factor.
-            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_1, _wizardData.GeneralParameter.EtotEquivalentFactor_1).ToArray(), cmdList, XC4CpuCmdList.cmdSet);
-            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_2, _wizardData.GeneralParameter.EtotEquivalentFactor_2).ToArray(), cmdList, XC4CpuCmdList.cmdSet);
+            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_1, (double)_wizardData.GeneralParameter.EtotEquivalentFactor_1).ToArray(), cmdList, XC4CpuCmdList.cmdSet);
+            XC4ParamConverter.XC4ParamListToSetCmdList(_displaySettings.ConfigValDerivedFromETotDisplay(MeasuredVariableType.EtotEquivalent_2, (double)_wizardData.GeneralParameter.EtotEquivalentFactor_2).ToArray(), cmdList, XC4CpuCmdList.cmdSet);
 
             _cmdList.AddRange(ComSourceItemBuilder.ItemList(cmdList));
         }

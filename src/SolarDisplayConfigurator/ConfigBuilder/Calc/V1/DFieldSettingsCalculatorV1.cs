@@ -225,7 +225,6 @@ namespace SolarDisplayConfigurator.ConfigBuilder.Calc.V1
             DerivedVariable protVar = _protocolDef.GetVariable(variable) as DerivedVariable;
             if(dispVar == null || protVar == null)  return new List<XC4Parameter>();
 
-            UnitMass dispUnitMass = (UnitMass)dispVar.Unit;
             double plantEtotInUnitWh = _wizardData.PlantParameter.ProducedEnergy * GeneralCalculator.EnergyTokWhFactor(_wizardData.PlantParameter.ProducedEnergyUnit);
 
             int topDigits = GeneralCalculator.ValDerivedFromEtotDigits(_wizardData.PlantParameter.PeakPower, _wizardData.PlantParameter.PeakPowerUnit, plantEtotInUnitWh, valFactorPerKWh, dispVar.Digits);

@@ -469,10 +469,6 @@ namespace SolarDisplayConfigurator.ConfigBuilder.Calc.V2
                 return new List<XC4Parameter>(0);
             }
 
-            // The cast needs the display unit to be a mass unit. Any other unit throws
-            // InvalidCastException, whatever the variable is.
-            UnitMass displayUnit = (UnitMass)dispVar.Unit;
-
             double displayEnergyInWh = this._wizardData.PlantParameter.ProducedEnergy * GeneralCalculator.EnergyTokWhFactor(this._wizardData.PlantParameter.ProducedEnergyUnit);
 
             // Ermitteln der Nachkommastellen für die Konfiguration der Anzeige
