@@ -130,9 +130,11 @@ def search_reply():
     """Reply to "PelmetoDeviceSearch" in the format EthDevSearchResponseParser reads."""
     ver_eth = ETH.version.split()
     ver_eth = ver_eth[1] if len(ver_eth) > 1 and ver_eth[0] == "DALNOVAN" else ETH.version
-    items = [("Info", "PelmetoDeviceSearchResponse"), ("IpAdr", "127.0.0.1"),
-             ("SubnetMask", "255.0.0.0"), ("Gateway", "127.0.0.1"), ("Dns1", "127.0.0.1"),
-             ("Dns2", "127.0.0.1"), ("MacAdr", ARGS.mac), ("DHCP", "0"),
+    net = lambda name, default: ETH.store.get("System." + name) or default
+    items = [("Info", "PelmetoDeviceSearchResponse"), ("IpAdr", "127.0.0.1"),   # never the stored IpAdr
+             ("SubnetMask", net("Subnet", "255.0.0.0")), ("Gateway", net("Gateway", "127.0.0.1")),
+             ("Dns1", net("Dns1", "127.0.0.1")), ("Dns2", net("Dns2", "127.0.0.1")), ("MacAdr", ARGS.mac),
+             ("DHCP", net("Dhcp", "0")),
              ("TcpPortTunnel", "8100"), ("TcpPortEthConfig", "8000"), ("VerCpu", CPU.version),
              ("VerEth", ver_eth), ("DevId", CPU.store["sys.IdNumber"]), ("DevType", "GTY_S0" if ARGS.gateway else ""),
              ("EnableAmbient", CPU.store["sys.EnableAmbient"])]
@@ -159,8 +161,8 @@ def lines(buf, data, mod, send):
         cut = min((i for i in (buf.find("\r"), buf.find("\n")) if i >= 0), default=-1)
         if cut < 0:
             return buf
-        cmd, buf = buf[:cut].strip(), buf[cut + 1:]
-        if cmd:
+        cmd, buf = buf[:cut].lstrip(), buf[cut + 1:]
+        if cmd:   # "set <Name> " (empty value) keeps its trailing blank
             send((mod.handle(cmd) + EOT_TX).encode("cp437", "replace"))
 
 

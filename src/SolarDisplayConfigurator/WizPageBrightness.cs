@@ -73,13 +73,7 @@ namespace SolarDisplayConfigurator
         /// </summary>
         public override bool DoNext()
         {
-            ClearError(numericUpDownMaxBrightness);
-            if (checkBoxBrightnessCtrl.Checked && numericUpDownMinBrightness.Value > numericUpDownMaxBrightness.Value)
-            {
-                SetError(numericUpDownMaxBrightness, _rmMessage.GetString("strErrInvalidInput"));
-                return false;
-            }
-            return true;
+            return CheckMinMax();
         }
 
         public override bool DoPrev()
@@ -89,6 +83,10 @@ namespace SolarDisplayConfigurator
 
         public override void UpdateWizardData()
         {
+            if (!CheckMinMax())
+            {
+                return;
+            }
             if (_wizardData.BrightnessParameter == null)
             {
                 _wizardData.BrightnessParameter = new BrightnessParam();
@@ -97,6 +95,17 @@ namespace SolarDisplayConfigurator
             _wizardData.BrightnessParameter.DefBrightness = ToDevice(numericUpDownBrightness);
             _wizardData.BrightnessParameter.MinBrightness = ToDevice(numericUpDownMinBrightness);
             _wizardData.BrightnessParameter.MaxBrightness = ToDevice(numericUpDownMaxBrightness);
+        }
+
+        private bool CheckMinMax()
+        {
+            ClearError(numericUpDownMaxBrightness);
+            if (checkBoxBrightnessCtrl.Checked && numericUpDownMinBrightness.Value > numericUpDownMaxBrightness.Value)
+            {
+                SetError(numericUpDownMaxBrightness, _rmMessage.GetString("strErrInvalidInput"));
+                return false;
+            }
+            return true;
         }
 
         private int ToDevice(NumericUpDown percent)

@@ -40,7 +40,7 @@ namespace SolarDisplayConfigurator
 
         public override bool DoNext()
         {
-            return !HasError(textBoxRegister);
+            return CheckRegister();
         }
 
         public override bool DoPrev()
@@ -53,7 +53,7 @@ namespace SolarDisplayConfigurator
         /// </summary>
         public override void UpdateWizardData()
         {
-            if (HasError(textBoxRegister))
+            if (!CheckRegister())
             {
                 return;
             }
@@ -118,16 +118,24 @@ namespace SolarDisplayConfigurator
 
         private void textBoxRegister_Validating(object sender, CancelEventArgs e)
         {
+            CheckRegister();
+        }
+
+        private bool CheckRegister()
+        {
             ClearError(textBoxRegister);
             int val;
             if (!int.TryParse(textBoxRegister.Text, out val))
             {
                 SetError(textBoxRegister, "An integer is expected.");
+                return false;
             }
-            else if (val < 0 || val > 65536)
+            if (val < 0 || val > 65536)
             {
                 SetError(textBoxRegister, "The value must be between 0 and 65536.");
+                return false;
             }
+            return true;
         }
     }
 }

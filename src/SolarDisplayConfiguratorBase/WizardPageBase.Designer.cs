@@ -30,7 +30,7 @@ namespace SolarDisplayConfiguratorBase
             this.panelSteps = new System.Windows.Forms.Panel();
             this.panelStepList = new System.Windows.Forms.Panel();
             this.pictureBoxLogo = new System.Windows.Forms.PictureBox();
-            this.linkLabelAbout = new System.Windows.Forms.LinkLabel();
+            this.labelAbout = new System.Windows.Forms.Label();
             this.panelAbout = new System.Windows.Forms.Panel();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
             this.panelBottom.SuspendLayout();
@@ -82,17 +82,19 @@ namespace SolarDisplayConfiguratorBase
             this.panelStepList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelStepList.Name = "panelStepList";
             // 
-            // linkLabelAbout
+            // labelAbout
             // 
-            this.linkLabelAbout.AutoSize = true;
-            this.linkLabelAbout.Location = new System.Drawing.Point(10, 6);
-            this.linkLabelAbout.Name = "linkLabelAbout";
-            this.linkLabelAbout.Text = "About";
-            this.linkLabelAbout.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelAbout_LinkClicked);
+            this.labelAbout.AutoSize = true;
+            this.labelAbout.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.labelAbout.ForeColor = System.Drawing.Color.Blue;
+            this.labelAbout.Location = new System.Drawing.Point(10, 6);
+            this.labelAbout.Name = "labelAbout";
+            this.labelAbout.Text = "About";
+            this.labelAbout.Click += new System.EventHandler(this.labelAbout_Click);
             // 
             // panelAbout
             // 
-            this.panelAbout.Controls.Add(this.linkLabelAbout);
+            this.panelAbout.Controls.Add(this.labelAbout);
             this.panelAbout.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelAbout.Height = 30;
             this.panelAbout.Name = "panelAbout";
@@ -145,7 +147,7 @@ namespace SolarDisplayConfiguratorBase
         private System.Windows.Forms.Panel panelSteps;
         private System.Windows.Forms.Panel panelStepList;
         private System.Windows.Forms.PictureBox pictureBoxLogo;
-        private System.Windows.Forms.LinkLabel linkLabelAbout;
+        private System.Windows.Forms.Label labelAbout;
         private System.Windows.Forms.Panel panelAbout;
     }
 }

@@ -234,7 +234,7 @@ namespace SolarDisplayConfiguratorBase
             }
         }
 
-        private void linkLabelAbout_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void labelAbout_Click(object sender, EventArgs e)
         {
             if (AboutDialog != null)
             {

@@ -30,19 +30,19 @@ namespace DALNOVAN.Measurement
             }
             if (srcUnit is UnitPower)
             {
-                return GeneralCalculator.PowerTokWFactor((UnitPower)srcUnit) / GeneralCalculator.PowerTokWFactor((UnitPower)destUnit);
+                return GeneralCalculator.PowerTokWFactor((UnitPower)srcUnit) * GeneralCalculator.PowerkWToPowerUnitFactor((UnitPower)destUnit);
             }
             if (srcUnit is UnitEnergy)
             {
-                return GeneralCalculator.EnergyTokWhFactor((UnitEnergy)srcUnit) / GeneralCalculator.EnergyTokWhFactor((UnitEnergy)destUnit);
+                return GeneralCalculator.EnergyTokWhFactor((UnitEnergy)srcUnit) * GeneralCalculator.EnergykWhToEnergyUnitFactor((UnitEnergy)destUnit);
             }
             if (srcUnit is UnitMass)
             {
-                return GeneralCalculator.MassTokgFactor((UnitMass)srcUnit) / GeneralCalculator.MassTokgFactor((UnitMass)destUnit);
+                return GeneralCalculator.MassTokgFactor((UnitMass)srcUnit) * GeneralCalculator.MasskgToMassUnitFactor((UnitMass)destUnit);
             }
             if (srcUnit is UnitVelocity)
             {
-                return GeneralCalculator.VelocityTomsFactor((UnitVelocity)srcUnit) / GeneralCalculator.VelocityTomsFactor((UnitVelocity)destUnit);
+                return GeneralCalculator.VelocityTomsFactor((UnitVelocity)srcUnit) * GeneralCalculator.VelocitymsToVelocityUnitFactor((UnitVelocity)destUnit);
             }
             // UnitPowerDensity, UnitTmp and UnitNone have one unit each.
             return 1.0;

@@ -29,9 +29,24 @@ namespace DALNOVAN.CmdInterface.CPU
         /// </summary>
         public int NumOfCellsDigits { get; set; }
 
-        public XC4Parameter GetParam(Params param) { return GetParam(param, -1); }
-        public XC4Parameter GetNumCellParam(NumCellParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetGenericNumCellParam(GenericNumCellParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetGenericExtendedParam(GenericExtendedParams param, int index) { return GetParam(param, index); }
+        public XC4Parameter GetParam(Params param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetNumCellParam(NumCellParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetGenericNumCellParam(GenericNumCellParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetGenericExtendedParam(GenericExtendedParams param, int index)
+        {
+            return GetParam(param, index);
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SolarDisplayConfigurator;
-using BrightnessAutoMode = DALNOVAN.CmdInterface.BrightnessAutoMode;
 using H = DALNOVAN.CmdInterface.CPU.XC4UserParamHandlerV1;
 
 namespace DALNOVAN.CmdInterface.CPU
@@ -16,8 +15,8 @@ namespace DALNOVAN.CmdInterface.CPU
         public static List<XC4Parameter> BrightnessSettings(BrightnessParam brightness)
         {
             // The mode goes by name; a manual mode read from the board (rc5, rc) is kept.
-            BrightnessAutoMode mode = brightness.AutoBrightness ? BrightnessAutoMode.True : BrightnessAutoMode.False;
-            if (!brightness.AutoBrightness && brightness.ReadedAutoBrightness.HasValue && brightness.ReadedAutoBrightness != BrightnessAutoMode.True)
+            CmdInterface.BrightnessAutoMode mode = brightness.AutoBrightness ? CmdInterface.BrightnessAutoMode.True : CmdInterface.BrightnessAutoMode.False;
+            if (!brightness.AutoBrightness && brightness.ReadedAutoBrightness.HasValue && brightness.ReadedAutoBrightness != CmdInterface.BrightnessAutoMode.True)
             {
                 mode = brightness.ReadedAutoBrightness.Value;
             }

@@ -58,11 +58,34 @@ namespace DALNOVAN.CmdInterface.CPU
         public int CalcFixModules { get; set; }
         public int S0Channels { get; set; }
 
-        public XC4Parameter GetBrightnessParam(BrightnessParams param) { return GetParam(param, -1); }
-        public XC4Parameter GetDFieldParam(DFieldParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetS0Param(S0Params param) { return GetParam(param, -1); }
-        public XC4Parameter GetS0Param(S0ChParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetRtcParam(RtcParams param) { return GetParam(param, -1); }
-        public XC4Parameter GetStandbyParam(StandbyParams param) { return GetParam(param, -1); }
+        public XC4Parameter GetBrightnessParam(BrightnessParams param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetDFieldParam(DFieldParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetS0Param(S0Params param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetS0Param(S0ChParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetRtcParam(RtcParams param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetStandbyParam(StandbyParams param)
+        {
+            return GetParam(param, -1);
+        }
     }
 }

@@ -82,14 +82,49 @@ namespace DALNOVAN.CmdInterface.CPU
         public int S0Counters { get; set; }
         public int ExtSensors { get; set; }
 
-        public XC4Parameter GetBrightnessParam(BrightnessParams param) { return GetParam(param, -1); }
-        public XC4Parameter GetDFieldParam(DFieldParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetS0Param(S0Params param) { return GetParam(param, -1); }
-        public XC4Parameter GetS0PulseParam(S0PulseParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetS0CounterParam(S0CounterParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetRdrExtParam(RdrExtParams param) { return GetParam(param, -1); }
-        public XC4Parameter GetRdrExtSensorParam(RdrExtSensorParams param, int index) { return GetParam(param, index); }
-        public XC4Parameter GetRtcParam(RtcParams param) { return GetParam(param, -1); }
-        public XC4Parameter GetStandbyParam(StandbyParams param) { return GetParam(param, -1); }
+        public XC4Parameter GetBrightnessParam(BrightnessParams param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetDFieldParam(DFieldParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetS0Param(S0Params param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetS0PulseParam(S0PulseParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetS0CounterParam(S0CounterParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetRdrExtParam(RdrExtParams param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetRdrExtSensorParam(RdrExtSensorParams param, int index)
+        {
+            return GetParam(param, index);
+        }
+
+        public XC4Parameter GetRtcParam(RtcParams param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetStandbyParam(StandbyParams param)
+        {
+            return GetParam(param, -1);
+        }
     }
 }

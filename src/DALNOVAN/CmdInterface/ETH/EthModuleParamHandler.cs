@@ -52,10 +52,25 @@ namespace DALNOVAN.CmdInterface.ETH
         public static int EthDataSourceCount { get; set; }
         public static int EthHostListMaxHosts { get; set; }
 
-        public XC4Parameter GetSystemParams(SystemParams param) { return GetParam(param, -1); }
-        public XC4Parameter GetSourceParam(SourceParams param, int source) { return GetParam(param, source); }
-        public XC4Parameter GetSrcAccuParams(SrcAccuParams param) { return GetParam(param, -1); }
-        public XC4Parameter GetGatewayParam(GatewayParams param, int index) { return GetParam(param, index); }
+        public XC4Parameter GetSystemParams(SystemParams param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetSourceParam(SourceParams param, int source)
+        {
+            return GetParam(param, source);
+        }
+
+        public XC4Parameter GetSrcAccuParams(SrcAccuParams param)
+        {
+            return GetParam(param, -1);
+        }
+
+        public XC4Parameter GetGatewayParam(GatewayParams param, int index)
+        {
+            return GetParam(param, index);
+        }
 
         public XC4Parameter GetSourceFieldParam(SourceFieldParams param, int source, int field)
         {
