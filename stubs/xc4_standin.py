@@ -9,7 +9,7 @@ TCP 127.0.0.1:8100 (tunnel), UDP config 127.0.0.1:20220. ETH module: TCP 127.0.0
 
 Wire (CP437): command = text + "\r"; reply = text + "\r\n>". Both modules: ver, get (read-all:
 NAME=VALUE lines joined by "\r\n"), get <Name> (value alone), set <Name> <Value> (OK); CPU only:
-sys (read-all of the "sys.<Name>" admin values), sys .<Name>, sys .<Name> <Value>, shw Out <i>
+sys (read-all of the "sys.<Name>" admin values), sys .<Name>, sys .<Name> <Value>, s0 energy reset, shw Out <i>
 ('"<text>"', past --show-lines an error), time [HH:MM:SS], date [DD.MM.YY]. Anything else, and an
 unknown name, -> "ERROR(S):\r\n<message>". UDP config and search formats: see udp_config/search_reply.
 Transcript (--transcript): the commands each module received that change the device (everything but
@@ -72,6 +72,8 @@ class Module:
         return reply
 
     def answer(self, word, parts):
+        if ARGS.fail_on and " ".join(parts).startswith(ARGS.fail_on):
+            return error("command refused: " + " ".join(parts))
         if word == "ver":
             return self.version
         if word == "get":
@@ -96,6 +98,8 @@ class Module:
         if word == "shw" and len(parts) == 3 and parts[1] == "Out" and parts[2].isdigit():
             i = int(parts[2])
             return '"%s"' % self.store.get("Out%d" % i, i) if i < ARGS.show_lines else error("no line " + parts[2])
+        if word == "s0" and parts[1:] == ["energy", "reset"]:
+            return "OK"
         if word in ("time", "date"):
             fmt = "%H:%M:%S" if word == "time" else "%d.%m.%y"
             now = datetime.datetime.now()
@@ -200,6 +204,7 @@ def main():
     p.add_argument("--tty", type=int, help="n of /dev/ttyACM<n> (default: first free)")
     p.add_argument("--show-lines", type=int, default=4, help="lines 'shw Out i' answers")
     p.add_argument("--bind", default="127.0.0.1", help="UDP bind address (127.0.0.1 or 0.0.0.0)")
+    p.add_argument("--fail-on", help="answer an error to every command that begins with this text")
     p.add_argument("--transcript")
     p.add_argument("--timeout", type=float, default=600)
     p.add_argument("-v", "--verbose", action="store_true", help="log each exchange to stderr")

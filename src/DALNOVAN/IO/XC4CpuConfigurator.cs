@@ -19,7 +19,8 @@ namespace DALNOVAN.IO
     public class XC4CpuConfigurator : IXC4Configurator, IComSource, IDisposable
     {
         private const string TX_END_OF_TELEGRAM = "\r";
-        private static readonly string[] RX_END_OF_TELEGRAM = { "\r\n>" };
+        // The UDP config packet trims its values, so an empty reply arrives as the prompt alone.
+        private static readonly string[] RX_END_OF_TELEGRAM = { "\r\n>", ">" };
 
         private readonly IComChannel _comChannel;
         private readonly IXC4ParamEvaluator _paramEvaluator;
