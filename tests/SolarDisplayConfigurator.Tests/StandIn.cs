@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using Xunit;
 
 namespace SolarDisplayConfigurator.Tests
@@ -50,12 +51,11 @@ namespace SolarDisplayConfigurator.Tests
 
         private static string FindRoot()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (dir != null && !Directory.Exists(Path.Combine(dir, "stubs")))
+            foreach (AssemblyMetadataAttribute a in typeof(StandIn).Assembly.GetCustomAttributes(typeof(AssemblyMetadataAttribute), false))
             {
-                dir = Path.GetDirectoryName(dir);
+                if (a.Key == "RepoRoot") { return Path.GetFullPath(a.Value.Replace('\\', '/')); }
             }
-            return dir;
+            return null;
         }
     }
 
