@@ -36,10 +36,6 @@ namespace SolarDisplayConfigurator
         S0 = 3,
         None = 4,
         SIM = 5,
-        Current_Loop = 6,
-        // Names the inverter classes use for their Ethernet interface.
-        RJ45_LAN = Ethernet,
-        ETHERNET_TCP_IP = Ethernet,
-        ETHERNET = Ethernet
+        Current_Loop = 6
     }
 }

@@ -11,7 +11,7 @@ namespace SolarDisplayConfigurator.Inverter
     class JanitzaUmgInv : SolarInverter, IEthernetInverter, IModbusTcpInverter
     {
         /// <summary>
-        /// The only entry, so index 0 in the constructor is always RJ45_LAN.
+        /// The only entry, so index 0 in the constructor is always Ethernet.
         /// </summary>
         public readonly static InverterInterfaceType[] myInterfaces = new InverterInterfaceType[1]
         {

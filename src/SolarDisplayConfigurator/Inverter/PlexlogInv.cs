@@ -31,7 +31,7 @@ namespace SolarDisplayConfigurator.Inverter
         private static readonly string[] myBaudrates = new string[] { "1200", "2400", "4800", "9600", "14400", "19200", "38400", "56000", "115200" };
 
         /// <summary>
-        /// Used only when the interface is RJ45_LAN, which myInterfaces does not list.
+        /// Used only when the interface is Ethernet, which myInterfaces does not list.
         /// </summary>
         private static readonly SolarProtocolType[] myEthProtocols = new SolarProtocolType[]{SolarProtocolType.PlexlogModbusTcp};
         private static readonly NetworkProtocolType[] myNetProtocols = new NetworkProtocolType[] { NetworkProtocolType.MODBUS };

@@ -11,7 +11,7 @@ namespace SolarDisplayConfigurator.Inverter
     class SmaStpInv : SolarInverter, IEthernetInverter, IModbusTcpInverter
     {
         /// <summary>
-        /// The only entry, so the constructor selects RJ45_LAN.
+        /// The only entry, so the constructor selects Ethernet.
         /// </summary>
         public readonly static InverterInterfaceType[] myInterfaces = new InverterInterfaceType[1]
         {
