@@ -77,7 +77,7 @@ class Module:
         if word == "ver":
             return self.version
         if word == "get":
-            if len(parts) == 1:
+            if len(parts) == 1 or not parts[1]:   # "get " (empty name) reads all, too
                 return self.read_all(False) or error("no parameters")
             key = self.find(parts[1])
             return self.store[key] if key else error("unknown parameter " + parts[1])

@@ -62,6 +62,8 @@ namespace SolarDisplayConfigurator {
         }
 
         private void panelPage_VisibleChanged(object sender, EventArgs e) {
+            // Mono's binding does not follow a later change of the setting (a /s settings file).
+            textBoxPower2.Visible = comboBoxUnitPower2.Visible = Settings.Default.MultipleS0Channels;
         }
 
         /// <summary>

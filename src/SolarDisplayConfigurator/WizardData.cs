@@ -491,7 +491,7 @@ namespace SolarDisplayConfigurator
         {
             DisplayTypeEx displayTypeEx = new DisplayTypeEx(3, XCDispType.DALNOVAN_User);
             wizardData.DisplayType = displayTypeEx;
-            displayTypeEx.AddMeasuredVariable(MeasuredVariableType.Power, UnitPower.W, 8, -1);
+            displayTypeEx.AddMeasuredVariable(MeasuredVariableType.Power, UnitPower.W, 8, -1, 0);
             displayTypeEx.AddMeasuredVariable(MeasuredVariableType.EnergyDay, UnitEnergy.kWh, 8, -1, 1);
             displayTypeEx.AddMeasuredVariable(MeasuredVariableType.EnergyTotal, UnitEnergy.kWh, 8, -1, 2);
 

@@ -14,7 +14,7 @@ namespace SolarDisplayConfigurator.Inverter
         private static readonly InverterInterfaceType[] myInterfaces = new InverterInterfaceType[]{InverterInterfaceType.S0};
         private const string myName = "S0-Interface";
 
-        private static readonly SolarProtocolType[] myProtocols = new SolarProtocolType[] { SolarProtocolType.None };
+        private static readonly SolarProtocolType[] myProtocols = new SolarProtocolType[] { SolarProtocolType.S0 };
 
         public S0Inv(List<SolarInverter> list)
             :base(myName, list)
@@ -25,7 +25,7 @@ namespace SolarDisplayConfigurator.Inverter
         #endregion
 
         /// <summary>
-        /// Unlike the other sources, this also applies the protocol, because None is the only one
+        /// Unlike the other sources, this also applies the protocol, because S0 is the only one
         /// possible.
         /// </summary>
         protected override void SelectedInterfaceChanged()

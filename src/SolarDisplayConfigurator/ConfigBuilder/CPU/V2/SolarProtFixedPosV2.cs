@@ -143,10 +143,10 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
                     commandList = XC4UserParamBuilderV2.InitReaderPort(iPortIdx: comPort, iRs232Bd: -1, iRs485Bd: baudrate, iRefRs485Bd: -1);
                 }
             }
-            else if (_wizardData.InverterInterface == InverterInterfaceType.SIM)
+            else if (_wizardData.InverterInterface == InverterInterfaceType.Ethernet)
             {
                 SolarInverter inverter = _wizardData.Inverter;
-                // SIM always uses port index 3 and leaves every baud rate at -1.
+                // Ethernet always uses port index 3 and leaves every baud rate at -1.
                 commandList = XC4UserParamBuilderV2.InitReaderPort(iPortIdx: 3, iRs232Bd: -1, iRs485Bd: -1, iRefRs485Bd: -1/*DALNOVAN-Treiber setzt diese Parameter selber*/);
             }
             else
