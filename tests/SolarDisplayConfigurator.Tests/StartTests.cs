@@ -9,7 +9,7 @@ namespace SolarDisplayConfigurator.Tests
     /// <summary>
     /// The program's start as a user runs it (mono ...exe under the test's X display): the command
     /// line chooses the first page. The visible page is found by its title, since Mono's WinForms
-    /// names each control's X window after its text (needs xdotool).
+    /// names each control's X window after its text and marks it with the process id (needs xdotool).
     /// </summary>
     public class StartTests
     {
@@ -31,7 +31,7 @@ namespace SolarDisplayConfigurator.Tests
             {
                 try
                 {
-                    Assert.True(WaitForPage(pageTitle), pageTitle + " not shown");
+                    Assert.True(WaitForPage(program.Id, pageTitle), pageTitle + " not shown");
                 }
                 finally
                 {
@@ -42,12 +42,12 @@ namespace SolarDisplayConfigurator.Tests
             }
         }
 
-        private static bool WaitForPage(string title)
+        private static bool WaitForPage(int pid, string title)
         {
             for (int i = 0; i < 120; i++)
             {
                 Process xdo = Process.Start(new ProcessStartInfo("xdotool",
-                    "search --onlyvisible --name \"^" + title + "$\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                    "search --onlyvisible --pid " + pid + " --name \"^" + title + "$\"") { UseShellExecute = false, RedirectStandardOutput = true });
                 xdo.StandardOutput.ReadToEnd();
                 xdo.WaitForExit();
                 if (xdo.ExitCode == 0)
