@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DALNOVAN.CmdInterface;
+using DALNOVAN.Config.Builder;
 using DALNOVAN.Measurement;
 using SolarDisplayConfigurator.Communication;
 using SolarDisplayConfigurator.ConfigBuilder.ETH;
@@ -52,8 +53,8 @@ namespace SolarDisplayConfigurator.Tests
             Assert.True(configMode.IsDisposed && expertMode.IsDisposed && itf.IsDisposed);
         }
 
-        // The Ethernet display chain from the inverter selection: the end points of two inverters
-        // collect in EthInverterList, a bad address is refused with its mark, both reach the module.
+        // The Ethernet display chain from its network page: the end points of two inverters collect
+        // in EthInverterList, a bad address is refused with its mark, all reach the module.
         [Fact]
         public void EthInvertersAccumulateAndReachEthModule()
         {
@@ -83,14 +84,106 @@ namespace SolarDisplayConfigurator.Tests
                 Assert.Equal(2, Find<ListView>(Shown(wizard, typeof(WizPageEthInverterOverview)), "listViewInverter").Items.Count);
                 Find<Button>(overview, "buttonNext").PerformClick();
                 Shown(wizard, typeof(WizPageDefineDisplay));
-                Console.WriteLine(string.Join("\n", EthCommands(wd)));
-                Assert.Contains("10.0.0.50", string.Join("\n", EthCommands(wd)));
-                Assert.Contains("10.0.0.60", string.Join("\n", EthCommands(wd)));
+                string eth = string.Join("\n", EthCommands(wd));
+                Assert.StartsWith("set System.Dhcp false\nset System.Dns1 \nset System.IpAdr 127.0.0.9\nset System.Subnet 255.0.0.0\nset System.Gateway 127.0.0.2\n", eth);
+                Assert.Contains("set Source0.Host 10.0.0.50\n", eth);
+                Assert.Contains("set Source1.Host 10.0.0.60\n", eth);
             }
             finally
             {
                 wizard.Cancel();
             }
+        }
+
+        // An inverter the display does not poll stands alone: it replaces the entries chosen before.
+        [Theory]
+        [InlineData(typeof(PelmetoEthSimulatorInv), typeof(WizPageDefineDisplay), "strInfoEthSimulator")]
+        [InlineData(typeof(SolarMaxInv), typeof(WizPageEthServerSettings), "strInfoDispServerDatalogger")]
+        public void StandAloneEthInverterChoosesItsChain(Type inverter, Type nextPage, string info)
+        {
+            WizardData wd = VirtualEth();
+            WizardApplicationContext wizard = Wizard(wd);
+            wd.ConfigMode = ConfigModeType.Display;
+            wd.EthInverterList.Add(new ModbusTcpInverterParam("10.0.0.50", "", 502, 10, InverterHandler.AbbPvsInv, false, 1));
+            wizard.ShowFirstPage(ChainDef.PageChainInverterInterface(InverterInterfaceType.Ethernet, ConfigModeType.Display, wd.Display.VerCpu), 2);
+            try
+            {
+                WizardPageBase select = SelectEthInverter(wizard, inverter);
+                Shown(wizard, nextPage);
+                Assert.Equal(Program.RmMessage.GetString(info), Find<Label>(select, "labelInfo").Text);
+                Assert.IsType(inverter, wd.Inverter);
+                Assert.Same(wd.Inverter, wd.EthInverterList.Single().Inverter);
+            }
+            finally
+            {
+                wizard.Cancel();
+            }
+        }
+
+        // The configurable Modbus TCP inverter: a register out of range is refused with its mark;
+        // the power register reaches the module's source fields.
+        [Fact]
+        public void ModbusTcpPowerRegisterReachesEthModule()
+        {
+            WizardData wd = VirtualEth();
+            WizardApplicationContext wizard = Wizard(wd);
+            wd.ConfigMode = ConfigModeType.Display;
+            wizard.ShowFirstPage(ChainDef.PageChainInverterInterface(InverterInterfaceType.Ethernet, ConfigModeType.Display, wd.Display.VerCpu), 2);
+            try
+            {
+                SelectEthInverter(wizard, typeof(PelmetoConfigurableModbusTcpInv));
+                WizardPageBase power = Shown(wizard, typeof(WizPageModbusTcpPower));
+                TextBox register = Find<TextBox>(power, "textBoxRegister");
+                register.Text = "70000";
+                Find<Button>(power, "buttonNext").PerformClick();
+                Assert.True(power.Visible && HasErrorMark(power, register));
+                register.Text = "1234";
+                Find<ComboBox>(power, "comboBoxDataType").SelectedItem = "SINT32";
+                Find<Button>(power, "buttonNext").PerformClick();
+                Find<Button>(Shown(wizard, typeof(WizPageModbusTcpEnergy)), "buttonNext").PerformClick();
+                Find<Button>(Shown(wizard, typeof(WizPageModbusTcpEnergyDay)), "buttonNext").PerformClick();
+                AddEndPoint(wizard, "10.0.0.70", true);
+                Find<Button>(Shown(wizard, typeof(WizPageEthInverterOverview)), "buttonNext").PerformClick();
+
+                Assert.Contains("set Source0.Host 10.0.0.70\n", string.Join("\n", EthCommands(wd)));
+                Assert.Contains("set Source0.Field0.RegisterAdr 1234\nset Source0.Field0.NumOfRegister 2\nset Source0.Field0.DataType SINT32\n", string.Join("\n", EthCommands(wd)));
+            }
+            finally
+            {
+                wizard.Cancel();
+            }
+        }
+
+        // Automatic brightness only with the ambient sensor; then minimum above maximum is refused.
+        // Percent to device value with the correction 0.8 of the settings: 50 % -> 102.
+        [Theory]
+        [InlineData(true, "true")]
+        [InlineData(false, "false")]
+        public void BrightnessPageValuesReachCpuCommands(bool ambient, string auto)
+        {
+            WizardPageBase.ResManagerMessage = Program.RmMessage;
+            WizardData wd = new WizardData { ConfigMode = ConfigModeType.Display | ConfigModeType.Brightness, InverterInterface = InverterInterfaceType.S0 };
+            wd.Display = new SerialDisplay("2.04.00", "COM1", 9600, ambient, DispDetectionType.Virtual);
+            wd.XC4GlobalParams = XC4GlobalParams.GetGlobalParams(wd.Display.VerCpu);
+            wd.BrightnessParameter = new BrightnessParam { AutoBrightness = true, DefBrightness = 128, MaxBrightness = 255, MinBrightness = 16 };
+            using (WizPageBrightness page = new WizPageBrightness(wd, ""))
+            {
+                page.Show();
+                NumericUpDown max = Find<NumericUpDown>(page, "numericUpDownMaxBrightness");
+                Find<NumericUpDown>(page, "numericUpDownMinBrightness").Value = 60;
+                max.Value = 40;
+                Assert.Equal(!ambient, page.DoNext());
+                Assert.Equal(ambient, HasErrorMark(page, max));
+                max.Value = 100;
+                Find<NumericUpDown>(page, "numericUpDownBrightness").Value = 50;
+                Assert.True(page.DoNext());
+                page.UpdateWizardData();
+            }
+            IXC4SettingsGenerator cpu = Factory.createXC4CpuSettings(wd);
+            cpu.Generate();
+
+            Assert.Contains("set Brightness.AutoMode " + auto + "\nset Brightness.DefIntensity 102\nset Brightness.MaxIntensity 204\nset Brightness.MinIntensity 122\n",
+                string.Concat(cpu.CmdList.Select(c => c.Content + "\n")));
         }
 
         private static WizardPageBase SelectEthInverter(WizardApplicationContext wizard, Type inverter)
