@@ -4,6 +4,9 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
+// Mono's WinForms takes one UI thread at a time, and the device tests share fixed ports: run tests one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SolarDisplayConfigurator.Tests
 {
     /// <summary>
