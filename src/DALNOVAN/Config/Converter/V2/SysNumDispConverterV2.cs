@@ -2,8 +2,11 @@ namespace DALNOVAN.Config.Converter.V2
 {
     using System;
     using System.Collections.Generic;
+    using DALNOVAN.Calc;
     using DALNOVAN.CmdInterface;
     using DALNOVAN.CmdInterface.CPU;
+    using DALNOVAN.Config.Builder;
+    using SolarDisplayConfigurator;
 
     /// <summary>
     /// Base of the V2 converters of the system number displays; as SysNumDispConverterV1 with the
@@ -31,6 +34,11 @@ namespace DALNOVAN.Config.Converter.V2
         }
 
         public virtual List<string> ToXC4UserParameter()
+        {
+            return NewCmdList();
+        }
+
+        private List<string> NewCmdList()
         {
             if (_userParams == null)
             {
@@ -94,6 +102,87 @@ namespace DALNOVAN.Config.Converter.V2
             }
             numDispConfig.Valid = false;
             numDispConfig.ErrMsg = "";
+        }
+
+        /// <summary>
+        /// Reads the first numeric cell marked valueToken ("T" or "D") into a time or date value
+        /// that parse accepts.
+        /// </summary>
+        protected bool ToClockValue(string valueToken, Func<DateTimeValue, bool> parse, out DateTimeValue value)
+        {
+            if (_adminParams == null)
+            {
+                throw new ArgumentNullException("_adminParams");
+            }
+
+            value = null;
+            int[] numCells = GetNumCell(valueToken);
+            if (numCells.Length == 0)
+            {
+                return false;
+            }
+
+            try
+            {
+                value = new DateTimeValue();
+                InitSysNumDispConfig(value, numCells[0], valueToken);
+                if (!parse(value))
+                {
+                    return false;
+                }
+                value.Valid = true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the valid time or date value that valueOf picks from the wizard data back on the
+        /// next free E-field; channel4 or channel6 selects that E-field for the 4 or 6 digit format.
+        /// </summary>
+        protected List<string> ClockValueToXC4UserParameter(Func<WizardData, DateTimeValue> valueOf,
+            XC4UserParamHandlerV2.RtcParams channel4, XC4UserParamHandlerV2.RtcParams channel6, string fieldName)
+        {
+            List<string> cmdList = NewCmdList();
+            DateTimeValue value = valueOf(_wizardData);
+            if (value == null || !value.Valid)
+            {
+                return cmdList;
+            }
+
+            XC4Parameter xcpar;
+            int digits;
+            if (value.Format == 4)
+            {
+                xcpar = _userParams.GetRtcParam(channel4);
+                digits = 4;
+            }
+            else if (value.Format == 6)
+            {
+                xcpar = _userParams.GetRtcParam(channel6);
+                digits = 6;
+            }
+            else
+            {
+                throw new InvalidOperationException(fieldName + " format");
+            }
+
+            int channel = NextChannel(fieldName);
+            List<XC4Parameter> list = new List<XC4Parameter>();
+            xcpar.Value = channel.ToString();
+            list.Add(xcpar);
+
+            XC4UserParamBuilderV2.UserParams = _userParams;
+            list.AddRange(XC4UserParamBuilderV2.EFieldSettings(channel, 1, 0, 0, 0, 0, 0));
+            int preZeros = value.PreZero ? digits : 0;
+            int dotPos = GeneralCalculator.XC4DotPos(DateTimeValue.DotMask(value));
+            list.AddRange(XC4UserParamBuilderV2.DFieldSettings(value.NumCellIndex, 1, 0, 0, dotPos, preZeros, channel, ""));
+
+            XC4ParamConverter.XC4ParamListToSetCmdList(list.ToArray(), cmdList, XC4CpuCmdList.cmdSet);
+            return cmdList;
         }
 
         /// <summary>
