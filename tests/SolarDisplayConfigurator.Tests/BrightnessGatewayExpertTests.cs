@@ -37,10 +37,10 @@ namespace SolarDisplayConfigurator.Tests
                 wd.BrightnessParameter.AutoBrightness = false;
                 wd.BrightnessParameter.DefBrightness = 77;
                 wd.StandbyParameter = new StandbyParam { Enabled = true, StartTimeSec = 72900, EndTimeSec = 24300 };
-                XC4Configurator cfg = Configure(wd, null);
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
-                Assert.Equal(SettingsFile(cfg), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 Assert.Matches("^\\[CPU\\]\ntime \\d\\d:\\d\\d:\\d\\d\ndate \\d\\d\\.\\d\\d\\.\\d\\d\n", dev.Transcript());
                 Assert.Contains("set Brightness.DefIntensity 77\n", dev.Transcript());
                 Assert.Contains("set Standby.StartTime 72900\nset Standby.EndTime 24300\n", dev.Transcript());
@@ -114,10 +114,10 @@ namespace SolarDisplayConfigurator.Tests
                 wd.S0Parameter = new S0Param(5000, 1, 1000, false);
                 wd.PlantParameter = new PlantParam(10, UnitPower.kW, 0, UnitEnergy.kWh, 0, UnitEnergy.kWh);
                 Assert.True(WizardData.CreateGatewayDisplay(wd));
-                XC4Configurator cfg = Configure(wd, new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler));
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler));
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
-                Assert.Equal(SettingsFile(cfg), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 Assert.Contains("s0 energy reset\n", dev.Transcript());
                 Assert.Contains("[ETH]\nset System.Dhcp false\n", dev.Transcript());
             }
@@ -137,10 +137,10 @@ namespace SolarDisplayConfigurator.Tests
                     wd.ExpertParameter.ConfigFile = file;
                     Assert.True(page.DoNext());
                 }
-                XC4Configurator cfg = Configure(wd, null);
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
-                Assert.Equal(SettingsFile(cfg), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 Match sent = Regex.Match(dev.Transcript(), "^\\[CPU\\]\ntime (\\S+)\ndate \\d\\d\\.\\d\\d\\.\\d\\d\nset Brightness.DefIntensity 100\nset Brightness.AutoMode false\n$");
                 Assert.True(sent.Success);
                 // "%time 3600": the display's clock is set one hour ahead.
@@ -187,7 +187,7 @@ namespace SolarDisplayConfigurator.Tests
                     ((Button)page.Controls.Find("buttonDelete", true)[0]).PerformClick();
                     page.UpdateWizardData();
                 }
-                XC4Configurator cfg = Configure(wd, null);
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
                 Assert.Equal("[CPU]\nset Brightness.MinIntensity 20\n", dev.Transcript());
@@ -311,30 +311,6 @@ namespace SolarDisplayConfigurator.Tests
                 timer.Start();
                 return action();
             }
-        }
-
-        /// <summary>WizPageConfiguration: the display's channels, wait for ConfigFinished.</summary>
-        private static XC4Configurator Configure(WizardData wd, IXC4SettingsGenerator ethSettings)
-        {
-            XC4Configurator cfg = new XC4Configurator(wd.Display.GetComChannel(ComMode.Cpu), wd.Display.GetComChannel(ComMode.Eth));
-            cfg.RxTimeout = (int)Properties.Settings.Default.configRxTout;
-            cfg.CpuCmdListGen = Factory.createXC4CpuSettings(wd);
-            cfg.EthCmdListGen = ethSettings;
-            using (ManualResetEvent done = new ManualResetEvent(false))
-            {
-                cfg.ConfigFinished += (s, e) => done.Set();
-                cfg.StartConfig();
-                Assert.True(done.WaitOne(120000), "configuration did not finish");
-            }
-            cfg.Dispose();
-            return cfg;
-        }
-
-        /// <summary>The Config.soc/.sog WizPageConfiguration writes, as the stand-in's transcript has it.</summary>
-        private static string SettingsFile(XC4Configurator cfg)
-        {
-            string file = "[CPU]\n" + string.Concat(cfg.CpuCmdListGen.CmdList.Select(c => c.Content + "\n"));
-            return cfg.EthCmdListGen == null ? file : file + "[ETH]\n" + string.Concat(cfg.EthCmdListGen.CmdList.Select(c => c.Content + "\n"));
         }
 
         private static string WriteFile(string name, params string[] lines)

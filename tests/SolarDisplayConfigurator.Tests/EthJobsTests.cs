@@ -54,11 +54,11 @@ namespace SolarDisplayConfigurator.Tests
                 wd.NetworkParameter = new NetworkParam(net.IpAdr, net.SubnetMask, net.Gateway, "127.0.0.53", net.Dhcp);
                 AddInverter(wd, InverterHandler.AbbPvsInv, NetworkProtocolType.MODBUS, "10.0.0.50");
                 AddInverter(wd, InverterHandler.EdfCsvInv, NetworkProtocolType.FTP, "10.0.0.60");
-                XC4Configurator cfg = Configure(wd);
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler));
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
                 Assert.IsType<TcpClientCom>(wd.Display.GetComChannel(ComMode.Cpu));
-                Assert.Equal(SettingsFile(cfg), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 Assert.Contains("set System.Dns1 127.0.0.53\nset", dev.Transcript());
                 Assert.Contains("set Source1.User ftpuser\n", dev.Transcript());
             }
@@ -91,7 +91,7 @@ namespace SolarDisplayConfigurator.Tests
             ((PelmetoConfigurableModbusTcpProt)SolarProtocolHandler.Protocol(inv.DefSolarProtocol)).Init(true, true, false);
             AddInverter(wd, inv, NetworkProtocolType.MODBUS, "10.0.0.70");
             File.Delete(WizardData.CONFIG_FILE_ETH_PATH);
-            XC4Configurator cfg = Configure(wd);
+            XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler));
 
             Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
             Assert.Contains("set Source0.Field0.RegisterAdr 1234\rset Source0.Field0.NumOfRegister 1\r", File.ReadAllText(WizardData.CONFIG_FILE_ETH_PATH));
@@ -137,10 +137,10 @@ namespace SolarDisplayConfigurator.Tests
             {
                 WizardData wd = Read(Scan());
                 AddInverter(wd, InverterHandler.AbbPvsInv, NetworkProtocolType.MODBUS, "10.0.0.50");
-                XC4Configurator cfg = Configure(wd);
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler));
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
-                Assert.Equal(SettingsFile(cfg), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 WizardData.DisableUdpConfig = true;
                 try
                 {
@@ -160,7 +160,7 @@ namespace SolarDisplayConfigurator.Tests
             {
                 WizardData wd = Read(Scan());
                 AddInverter(wd, InverterHandler.AbbPvsInv, NetworkProtocolType.MODBUS, "10.0.0.50");
-                XC4Configurator cfg = Configure(wd);
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler));
 
                 Assert.Equal(XC4ConfigResult.ConfigFailed, cfg.ConfigResult);
                 Assert.NotEmpty(cfg.EthErrList);
@@ -278,30 +278,6 @@ namespace SolarDisplayConfigurator.Tests
             XC4EthSettingsGenerator gen = new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler);
             gen.Generate();
             return gen.CmdList.Select(c => c.Content).ToList();
-        }
-
-        /// <summary>WizPageConfiguration: both channels of the display, wait for ConfigFinished.</summary>
-        private static XC4Configurator Configure(WizardData wd)
-        {
-            XC4Configurator cfg = new XC4Configurator(wd.Display.GetComChannel(ComMode.Cpu), wd.Display.GetComChannel(ComMode.Eth));
-            cfg.RxTimeout = (int)Properties.Settings.Default.configRxTout;
-            cfg.CpuCmdListGen = Factory.createXC4CpuSettings(wd);
-            cfg.EthCmdListGen = new XC4EthSettingsGenerator(wd, wd.XC4GlobalParams.EthModuleParamHandler);
-            using (ManualResetEvent done = new ManualResetEvent(false))
-            {
-                cfg.ConfigFinished += (s, e) => done.Set();
-                cfg.StartConfig();
-                Assert.True(done.WaitOne(120000), "configuration did not finish");
-            }
-            cfg.Dispose();
-            return cfg;
-        }
-
-        /// <summary>The Config.soc WizPageConfiguration writes, as the stand-in's transcript has it.</summary>
-        private static string SettingsFile(XC4Configurator cfg)
-        {
-            return "[CPU]\n" + string.Concat(cfg.CpuCmdListGen.CmdList.Select(c => c.Content + "\n"))
-                 + "[ETH]\n" + string.Concat(cfg.EthCmdListGen.CmdList.Select(c => c.Content + "\n"));
         }
     }
 }

@@ -34,10 +34,10 @@ namespace SolarDisplayConfigurator.Tests
             {
                 WizardData wd = Search(dev, InverterInterfaceType.S0);
                 FillS0Pages(wd);
-                XC4Configurator cfg = Configure(wd, Factory.createXC4CpuSettings(wd));
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
-                Assert.Equal(SettingsFile(cfg.CpuCmdListGen), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
             }
         }
 
@@ -48,10 +48,10 @@ namespace SolarDisplayConfigurator.Tests
             {
                 WizardData wd = Search(dev, InverterInterfaceType.RS232);
                 FillInverterPages(wd);
-                XC4Configurator cfg = Configure(wd, Factory.createXC4CpuSettings(wd));
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
-                Assert.Equal(SettingsFile(cfg.CpuCmdListGen), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 Assert.Contains("set Modbus.Address 1\n", dev.Transcript());
             }
         }
@@ -78,10 +78,10 @@ namespace SolarDisplayConfigurator.Tests
                 wd.Display = s0.Display;
                 wd.XC4GlobalParams = s0.XC4GlobalParams;
                 Assert.True(CommunicationHandler.DoRequestDisplay(wd));
-                XC4Configurator cfg = Configure(wd, Factory.createXC4CpuSettings(wd));
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
-                Assert.Equal(SettingsFile(cfg.CpuCmdListGen), dev.Transcript());
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 Assert.NotEmpty(wd.ReflCpuCmdList);
                 Assert.Empty(wd.ReflCpuCmdList.Except(dev.Transcript().Split('\n')));
             }
@@ -96,7 +96,7 @@ namespace SolarDisplayConfigurator.Tests
             Assert.True(CommunicationHandler.DoRequestDisplay(wd));
             FillInverterPages(wd);
             File.Delete(WizardData.CONFIG_FILE_CPU_PATH);
-            XC4Configurator cfg = Configure(wd, Factory.createXC4CpuSettings(wd));
+            XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
             Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
             Assert.Equal(string.Concat(cfg.CpuCmdListGen.CmdList.Select(c => c.Content + "\r")), File.ReadAllText(WizardData.CONFIG_FILE_CPU_PATH));
@@ -112,7 +112,7 @@ namespace SolarDisplayConfigurator.Tests
                 WizardData wd = Search(dev, InverterInterfaceType.S0);
                 Assert.True(File.Exists(WizardData.SER_SCANNER_LOG_FILE_PATH) && File.Exists(WizardData.PARAM_LOG_FILE_PATH));
                 FillS0Pages(wd);
-                XC4Configurator cfg = Configure(wd, Factory.createXC4CpuSettings(wd));
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
 
                 Assert.Equal(XC4ConfigResult.ConfigFailed, cfg.ConfigResult);
                 Assert.All(cfg.CpuErrList, e => Assert.StartsWith("set Brightness", e.Cmd));
@@ -138,7 +138,7 @@ namespace SolarDisplayConfigurator.Tests
                 string tty = pty.StandardOutput.ReadLine();
                 WizardData wd = new WizardData();
                 wd.Display = new SerialDisplay("2.04.00", tty, 9600, false, DispDetectionType.Scanned);
-                XC4Configurator cfg = Configure(wd, new GenericCmdGen(new List<string> { "set Brightness.AutoMode true" }), 500);
+                XC4Configurator cfg = Configuration.Run(wd, new GenericCmdGen(new List<string> { "set Brightness.AutoMode true" }), null, 500);
                 pty.Kill();
 
                 Assert.Equal(XC4ConfigResult.ConfigFailed, cfg.ConfigResult);
@@ -215,22 +215,6 @@ namespace SolarDisplayConfigurator.Tests
                 type.AddMeasuredVariable(vars[i], prot.GetVariable(vars[i]).Unit, 5 + i, -1, i);
             }
             return type;
-        }
-
-        /// <summary>WizPageConfiguration: configurator over the display's channel, wait for ConfigFinished.</summary>
-        private static XC4Configurator Configure(WizardData wd, IXC4SettingsGenerator cpuSettings, int rxTimeout = 0)
-        {
-            XC4Configurator cfg = new XC4Configurator(wd.Display.GetComChannel(ComMode.Cpu), null);
-            cfg.RxTimeout = rxTimeout > 0 ? rxTimeout : (int)Properties.Settings.Default.configRxTout;
-            cfg.CpuCmdListGen = cpuSettings;
-            using (ManualResetEvent done = new ManualResetEvent(false))
-            {
-                cfg.ConfigFinished += (s, e) => done.Set();
-                cfg.StartConfig();
-                Assert.True(done.WaitOne(60000), "configuration did not finish");
-            }
-            cfg.Dispose();
-            return cfg;
         }
 
         /// <summary>The [CPU] section WizPageConfiguration writes to Config.soc, as the stand-in's transcript has it.</summary>

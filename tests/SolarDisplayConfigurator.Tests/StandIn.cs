@@ -1,7 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using DALNOVAN.Config.Builder;
+using DALNOVAN.IO;
 using Xunit;
 
 // Mono's WinForms takes one UI thread at a time, and the device tests share fixed ports: run tests one by one.
@@ -59,6 +63,37 @@ namespace SolarDisplayConfigurator.Tests
                 if (a.Key == "RepoRoot") { return Path.GetFullPath(a.Value.Replace('\\', '/')); }
             }
             return null;
+        }
+    }
+
+    /// <summary>
+    /// What WizPageConfiguration does: the configurator over the display's channels (the Ethernet
+    /// one only with Ethernet commands), waiting for ConfigFinished.
+    /// </summary>
+    internal static class Configuration
+    {
+        public static XC4Configurator Run(WizardData wd, IXC4SettingsGenerator cpuSettings, IXC4SettingsGenerator ethSettings, int rxTimeout = 0)
+        {
+            XC4Configurator cfg = new XC4Configurator(wd.Display.GetComChannel(ComMode.Cpu),
+                ethSettings == null ? null : wd.Display.GetComChannel(ComMode.Eth));
+            cfg.RxTimeout = rxTimeout > 0 ? rxTimeout : (int)Properties.Settings.Default.configRxTout;
+            cfg.CpuCmdListGen = cpuSettings;
+            cfg.EthCmdListGen = ethSettings;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                cfg.ConfigFinished += (s, e) => done.Set();
+                cfg.StartConfig();
+                Assert.True(done.WaitOne(60000), "configuration did not finish");
+            }
+            cfg.Dispose();
+            return cfg;
+        }
+
+        /// <summary>The Config.soc/.sog WizPageConfiguration writes, as the stand-in's transcript has it.</summary>
+        public static string SettingsFile(XC4Configurator cfg)
+        {
+            string file = "[CPU]\n" + string.Concat(cfg.CpuCmdListGen.CmdList.Select(c => c.Content + "\n"));
+            return cfg.EthCmdListGen == null ? file : file + "[ETH]\n" + string.Concat(cfg.EthCmdListGen.CmdList.Select(c => c.Content + "\n"));
         }
     }
 
