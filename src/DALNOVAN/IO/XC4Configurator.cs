@@ -177,7 +177,7 @@ namespace DALNOVAN.IO
                 configurator.CmdListGenerator = generator;
                 configurator.ConfigFinished += Module_ConfigFinished;
                 _current = configurator;
-                if (configurator.Start(ConfigMode))
+                if (configurator.StartGenerated(ConfigMode))
                 {
                     ConfigTarget |= _currentTarget;
                     return;

@@ -64,10 +64,23 @@ namespace DALNOVAN.IO
         }
 
         /// <summary>
-        /// Returns false, without ConfigFinished, when there is no channel or generator or the
-        /// channel cannot be connected or started.
+        /// Generates the commands of CmdListGenerator and sends them. Returns false, without
+        /// ConfigFinished, when there is no channel or generator or the channel cannot be connected
+        /// or started.
         /// </summary>
         public bool Start(XC4ConfigMode mode)
+        {
+            if (CmdListGenerator != null)
+            {
+                CmdListGenerator.Generate();
+            }
+            return StartGenerated(mode);
+        }
+
+        /// <summary>
+        /// As Start, with the commands CmdListGenerator has already generated.
+        /// </summary>
+        internal bool StartGenerated(XC4ConfigMode mode)
         {
             ErrList = new List<XC4ConfigError>();
             ParamList = new List<XC4ReadParam>();
@@ -78,7 +91,6 @@ namespace DALNOVAN.IO
                 return false;
             }
 
-            CmdListGenerator.Generate();
             _comChannel.ComSource = this;
             if (!_comChannel.Connect())
             {
