@@ -152,7 +152,7 @@ def udp_config(mod, data):
     if not sep or fields.get("Info") != "PelmetoConfigDALNOVAN" or fields.get("MacAddr", "").lower() != ARGS.mac.lower():
         return None
     reply = mod.handle(cmd.rstrip("\r\n"))
-    if "," in reply or "=" in reply:   # a packet token holds exactly one key and one value
+    if "," in reply:   # the packet's tokens are split at ","; each at its first "=" only
         reply = error("reply not sendable over UDP")
     head = "Id=%s," % fields["Id"] if fields.get("Id") else ""
     return "%sInfo=PelmetoConfigXC4Response,MacAddr=%s,Resp=%s%s" % (head, fields["MacAddr"], reply, EOT_TX)

@@ -99,15 +99,7 @@ namespace SolarDisplayConfigurator.Tests
         {
             using (StandIn dev = new StandIn("--tty 21 --gateway"))
             {
-                EthDevSearchEventArgs found = SearchEth();
-                Assert.True(new XC4DeviceTypeChecker(XC4DeviceType.S0_GTY).Check(found.DevType));
-                XC4VersionParser ver = new XC4VersionParser();
-                Assert.True(ver.ParseEthCpuVer(found.VerCpu, found.VerEth));
-                WizardData wd = new WizardData { ConfigMode = ConfigModeType.Gateway, InverterInterface = InverterInterfaceType.Ethernet };
-                wd.Display = new EthDisplay(ver.VersionEthCpu, found.IpAdr, found.SubnetMask, found.TcpPortTunnel, found.TcpPortEthConfig, found.Gateway,
-                    found.Dns1, found.Dns2, found.MacAdr, found.DHCP, found.AmbientEnabled, DispDetectionType.Scanned) { VerCpu = ver.VersionCpu, VerEth = found.VerEth };
-                wd.XC4GlobalParams = XC4GlobalParams.GetGlobalParams(wd.Display.VerCpu);
-                Assert.True(CommunicationHandler.DoRequestDisplay(wd));
+                WizardData wd = SearchEth(ConfigModeType.Gateway, XC4DeviceType.S0_GTY);
                 // WizPageGatewayInverterInterface and WizPageS0Parameter
                 wd.InverterInterface = InverterInterfaceType.S0;
                 wd.Inverter = InverterHandler.S0Inv;
@@ -161,18 +153,23 @@ namespace SolarDisplayConfigurator.Tests
             Assert.Contains(message, ex.ErrMessage);
         }
 
-        [Fact]
-        public void ManualParametersAreReadEditedAndSent()
+        /// <summary>Serial, and Ethernet with UDP config (the stand-in's Ethernet module 3.1.0): the read-all arrives whole either way.</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ManualParametersAreReadEditedAndSent(bool udp)
         {
             using (StandIn dev = new StandIn("--tty 21"))
             {
-                WizardData wd = SearchCom(dev, ConfigModeType.Display | ConfigModeType.Expert);
+                ConfigModeType mode = ConfigModeType.Display | ConfigModeType.Expert;
+                WizardData wd = udp ? SearchEth(mode, XC4DeviceType.Display) : SearchCom(dev, mode);
+                Assert.Equal(udp, wd.Display.GetComChannel(ComMode.Cpu) is UdpBroadcastCom);
                 Assert.True(ConfigFilePageNext(wd, "dalnovan"));
                 Assert.True(wd.ExpertParameter.Access);
                 using (WizPageXCBoardParameter page = new WizPageXCBoardParameter(wd, ""))
                 {
                     page.Show();
-                    page.DoBeforeShow();
+                    WithMessageBoxClosed(() => { page.DoBeforeShow(); return true; });
                     ComboBox combo = (ComboBox)page.Controls.Find("comboBoxXCParam", true)[0];
                     Assert.Contains("Brightness.MinIntensity 16", combo.Items.Cast<string>());
                     combo.SelectedItem = "Brightness.MinIntensity 16";
@@ -249,8 +246,8 @@ namespace SolarDisplayConfigurator.Tests
             return wd;
         }
 
-        /// <summary>WizPageSearchEth: the UDP search's first reply.</summary>
-        private static EthDevSearchEventArgs SearchEth()
+        /// <summary>WizPageSearchEth and its Next: the UDP search's first reply as an EthDisplay, its settings read.</summary>
+        private static WizardData SearchEth(ConfigModeType mode, XC4DeviceType type)
         {
             EthDevSearchEventArgs found = null;
             EthXC4Scanner scanner = new EthXC4Scanner(20100, 20000) { BroadcastRequest = "PelmetoDeviceSearch", ResponseParser = new EthDevSearchResponseParser(),
@@ -263,7 +260,15 @@ namespace SolarDisplayConfigurator.Tests
                 Assert.True(done.WaitOne(20000), "search did not finish");
             }
             Assert.NotNull(found);
-            return found;
+            Assert.True(new XC4DeviceTypeChecker(type).Check(found.DevType));
+            XC4VersionParser ver = new XC4VersionParser();
+            Assert.True(ver.ParseEthCpuVer(found.VerCpu, found.VerEth));
+            WizardData wd = new WizardData { ConfigMode = mode, InverterInterface = InverterInterfaceType.Ethernet };
+            wd.Display = new EthDisplay(ver.VersionEthCpu, found.IpAdr, found.SubnetMask, found.TcpPortTunnel, found.TcpPortEthConfig, found.Gateway,
+                found.Dns1, found.Dns2, found.MacAdr, found.DHCP, found.AmbientEnabled, DispDetectionType.Scanned) { VerCpu = ver.VersionCpu, VerEth = found.VerEth };
+            wd.XC4GlobalParams = XC4GlobalParams.GetGlobalParams(wd.Display.VerCpu);
+            Assert.True(CommunicationHandler.DoRequestDisplay(wd));
+            return wd;
         }
 
         /// <summary>A Test button: BrightnessTestDlg, and Finish once the test value is sent.</summary>

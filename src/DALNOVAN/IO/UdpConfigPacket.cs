@@ -128,8 +128,8 @@ namespace DALNOVAN.IO
             Response = val;
         }
         /// <summary>
-        /// Throws if a token lacks exactly one key and one value, so an empty value or a second "="
-        /// rejects the packet; a repeated key also throws.
+        /// Each token is split at its first "=" only, so a value may hold "="; throws if a token
+        /// lacks a key or a value, or a key is repeated.
         /// </summary>
         private Dictionary<string, string> GetKeyValuePairs(string data)
         {
@@ -138,7 +138,7 @@ namespace DALNOVAN.IO
 
             foreach (string token in tokens)
             {
-                string[] valPair = token.Split(new string[] { ValueDelim }, StringSplitOptions.RemoveEmptyEntries);
+                string[] valPair = token.Split(new string[] { ValueDelim }, 2, StringSplitOptions.RemoveEmptyEntries);
                 if (valPair.Length != 2)
                 {
                     throw new InvalidOperationException("keyVal.Length != 2");
