@@ -783,9 +783,12 @@ namespace SolarDisplayConfigurator
 
         private bool FindExcludedVariable(MeasuredVariableType[] varLine, int start)
         {
-            // The exclusion applies only to the XCOM_232i protocol, which SolarProtocolType does
-            // not offer; for every protocol it has any mix is accepted.
-            return false;
+            // The exclusion applies only to the XCOM_232i protocol; for every other protocol any
+            // mix is accepted.
+            if (this.m_wizardData.Inverter.SelectedSolarProtocol != SolarProtocolType.XCOM_232i)
+            {
+                return false;
+            }
 
             var mvt = new List<MeasuredVariableType>(new[] { MeasuredVariableType.EnergyDay, MeasuredVariableType.EnergyMonth, MeasuredVariableType.EnergyYear });
             if (mvt.FindIndex(item => item == varLine[start]) < 0)

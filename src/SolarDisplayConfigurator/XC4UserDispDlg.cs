@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DALNOVAN.Measurement;
+using SolarDisplayConfigurator.Protocol;
 
 namespace SolarDisplayConfigurator
 {
@@ -685,8 +686,11 @@ namespace SolarDisplayConfigurator
         /// </remarks>
         private bool FindExcludedVariable(MeasuredVariableType[] varLine, int start)
         {
-            // bug needs only to be considered for KACO xp protocol, which SolarProtocolType does not offer
-            return false;
+            // bug needs only to be considered for KACO xp protocol
+            if (_wizardData.Inverter.SelectedSolarProtocol != SolarProtocolType.Kaco)
+            {
+                return false;
+            }
 
             // find excluded variable type in varLine[start] 
             List<MeasuredVariableType> lstExcludedVarType = new List<MeasuredVariableType> {

@@ -46,6 +46,8 @@ namespace SolarDisplayConfigurator.Protocol
         ElumAccumulatedModbusTCP,
         PelmetoConfigurableModbusTcp,
         SungrowSHxRTModbusTcp,
+        Kaco,
+        XCOM_232i,
         None,
     }
 }

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
-using DALNOVAN.Utility;
+using SolarDisplayConfigurator.Inverter;
 using DALNOVAN.Measurement;
-using DALNOVAN.Comm;
 using DALNOVAN.CmdInterface;
 
 namespace DALNOVAN.Solar.Inverter

@@ -1,6 +1,5 @@
-using DALNOVAN.Output;
+using SolarDisplayConfigurator.Protocol;
 using DALNOVAN.Measurement; // MeasuredVariable, MeasuredVariableType
-using DALNOVAN.Exceptions;
 
 namespace DALNOVAN.Solar.Protocol
 {
