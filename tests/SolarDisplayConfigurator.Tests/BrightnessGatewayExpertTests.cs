@@ -246,26 +246,10 @@ namespace SolarDisplayConfigurator.Tests
             return wd;
         }
 
-        /// <summary>WizPageSearchEth and its Next: the UDP search's first reply as an EthDisplay, its settings read.</summary>
+        /// <summary>WizPageSearchEth and its Next: the display found by the UDP search, its settings read.</summary>
         private static WizardData SearchEth(ConfigModeType mode, XC4DeviceType type)
         {
-            EthDevSearchEventArgs found = null;
-            EthXC4Scanner scanner = new EthXC4Scanner(20100, 20000) { BroadcastRequest = "PelmetoDeviceSearch", ResponseParser = new EthDevSearchResponseParser(),
-                LocalAddress = Properties.Settings.Default.udpLocalAddress, TargetAddress = Properties.Settings.Default.udpTargetAddress, Retry = 1 };
-            using (ManualResetEvent done = new ManualResetEvent(false))
-            {
-                scanner.DevResponseEvent += (s, e) => found = found ?? (EthDevSearchEventArgs)e;
-                scanner.ScanFinishedEvent += (s, e) => done.Set();
-                scanner.StartRequest();
-                Assert.True(done.WaitOne(20000), "search did not finish");
-            }
-            Assert.NotNull(found);
-            Assert.True(new XC4DeviceTypeChecker(type).Check(found.DevType));
-            XC4VersionParser ver = new XC4VersionParser();
-            Assert.True(ver.ParseEthCpuVer(found.VerCpu, found.VerEth));
-            WizardData wd = new WizardData { ConfigMode = mode, InverterInterface = InverterInterfaceType.Ethernet };
-            wd.Display = new EthDisplay(ver.VersionEthCpu, found.IpAdr, found.SubnetMask, found.TcpPortTunnel, found.TcpPortEthConfig, found.Gateway,
-                found.Dns1, found.Dns2, found.MacAdr, found.DHCP, found.AmbientEnabled, DispDetectionType.Scanned) { VerCpu = ver.VersionCpu, VerEth = found.VerEth };
+            WizardData wd = new WizardData { ConfigMode = mode, InverterInterface = InverterInterfaceType.Ethernet, Display = EthJobsTests.Scan(type) };
             wd.XC4GlobalParams = XC4GlobalParams.GetGlobalParams(wd.Display.VerCpu);
             Assert.True(CommunicationHandler.DoRequestDisplay(wd));
             return wd;

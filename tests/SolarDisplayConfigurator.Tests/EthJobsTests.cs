@@ -193,8 +193,8 @@ namespace SolarDisplayConfigurator.Tests
             Assert.True(WizardData.RequiredEthDataSources(wd) > WizardData.MaxEthDataSource(disp));
         }
 
-        /// <summary>WizPageSearchEth: UDP search, each response turned into an EthDisplay; EthScan.log.</summary>
-        private static EthDisplay Scan()
+        /// <summary>WizPageSearchEth: UDP search, each response of the device type turned into an EthDisplay; EthScan.log.</summary>
+        internal static EthDisplay Scan(XC4DeviceType type = XC4DeviceType.Display)
         {
             EthDisplay found = null;
             XC4VersionParser ver = new XC4VersionParser();
@@ -205,6 +205,7 @@ namespace SolarDisplayConfigurator.Tests
                 scanner.DevResponseEvent += (s, e) =>
                 {
                     EthDevSearchEventArgs r = (EthDevSearchEventArgs)e;
+                    if (!new XC4DeviceTypeChecker(type).Check(r.DevType)) { return; }
                     Assert.True(ver.ParseEthCpuVer(r.VerCpu, r.VerEth));
                     found = new EthDisplay(ver.VersionEthCpu, r.IpAdr, r.SubnetMask, r.TcpPortTunnel, r.TcpPortEthConfig, r.Gateway, r.Dns1, r.Dns2, r.MacAdr, r.DHCP,
                         r.AmbientEnabled, DispDetectionType.Scanned) { VerCpu = ver.VersionCpu, VerEth = r.VerEth };
