@@ -1,5 +1,6 @@
 using System;
 using System.Dynamic;
+using System.Globalization;
 
 namespace DALNOVAN.Evaluation
 {
@@ -118,9 +119,9 @@ namespace DALNOVAN.Evaluation
 				int month = ToMonth(dateCodeElements[0]);
 				if (month > 0)
 				{
-                    // Built as day/month/year and parsed with the current culture, so the result
-                    // depends on the PC's date settings.
-                    retValue = DateTime.TryParse(dateCodeElements[1] + "/" + month.ToString() + "/" + dateCodeElements[2], out _dtDateCodeCpu);
+                    // Built as month/day/year and parsed with the invariant culture, so the result
+                    // does not depend on the PC's date settings.
+                    retValue = DateTime.TryParse(month.ToString() + "/" + dateCodeElements[1] + "/" + dateCodeElements[2], CultureInfo.InvariantCulture, DateTimeStyles.None, out _dtDateCodeCpu);
 
 					_dateCodeCpu = "";
 					foreach (string dataCodeElement in dateCodeElements)
