@@ -260,9 +260,10 @@ namespace DALNOVAN.IO
             }                      
             catch (Exception)
             {
-                // Errors only set the abort flag. No further write follows, and neither Eot nor
-                // ReportError is raised from here.
+                // Errors set the abort flag and end the transmission with Eot. No further write
+                // follows, and ReportError is not raised from here.
                 AbortTransmission();
+                OnEot(new ComChannelEotResultEventArgs(ComEotResult.TransmissionAborted));
             }
         }
     }
