@@ -68,9 +68,9 @@ namespace DALNOVAN.Settings.Builder
             // Adds the configured offset in seconds; for example an offset of 2 turns 12:00:00
             // into 12:00:02.
             int offset = (int)SolarDisplayConfigurator.Properties.Settings.Default.timeOffset;
-            _time = _time + new TimeSpan(0, 0, offset);
+            DateTime time = _time + new TimeSpan(0, 0, offset);
 
-            XC4UserParamBuilder.SetTime(XC4CpuCmdList.FormatTime(_time), cmdList);
+            XC4UserParamBuilder.SetTime(XC4CpuCmdList.FormatTime(time), cmdList);
             _cmdList.AddRange(ComSourceItemBuilder.ItemList(cmdList, Delay));
         }
         #endregion //public methods
