@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using DALNOVAN.CmdInterface;
 using SolarDisplayConfigurator;
 using DALNOVAN.Solar.Inverter;
@@ -129,9 +130,9 @@ namespace DALNOVAN.Settings.Builder
 
       XC4Parameter p = _ethModuleParams.GetSrcAccuParams(
         EthModuleParamHandler.SrcAccuParams.EtotalOffset);
-      // ToString uses the current culture, so the decimal separator follows the PC's regional
-      // settings.
-      p.Value = energyCorrection.ToString();
+      // ToString uses the invariant culture, so the decimal separator does not depend on the PC's
+      // regional settings.
+      p.Value = energyCorrection.ToString(CultureInfo.InvariantCulture);
       paramList.Add(p);
       return paramList;
     }

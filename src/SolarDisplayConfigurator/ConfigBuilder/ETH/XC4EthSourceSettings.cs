@@ -189,7 +189,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.ETH
             etotalOffset *= GeneralCalculator.EnergyTokWhFactor(_wizardData.PlantParameter.EnergyCorrectionUnit);
             //EthModuleParamHandler.SrcAccuParams.EtotalOffset
             XC4Parameter etotalOffsetParam = _ethModuleParams.GetSrcAccuParams(EthModuleParamHandler.SrcAccuParams.EtotalOffset);
-            etotalOffsetParam.Value = etotalOffset.ToString();
+            etotalOffsetParam.Value = etotalOffset.ToString(System.Globalization.CultureInfo.InvariantCulture);
             sourceList.Add(etotalOffsetParam);
 
             // With observation on, saved energy is kept only if the wizard asks for it; with
@@ -224,7 +224,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.ETH
             etotalOffset *= GeneralCalculator.EnergyTokWhFactor(_wizardData.PlantParameter.EnergyCorrectionUnit);
             //EthModuleParamHandler.SrcAccuParams.EtotalOffset
             XC4Parameter etotalOffsetParam = _ethModuleParams.GetSrcAccuParams(EthModuleParamHandler.SrcAccuParams.EtotalOffset);
-            etotalOffsetParam.Value = etotalOffset.ToString();
+            etotalOffsetParam.Value = etotalOffset.ToString(System.Globalization.CultureInfo.InvariantCulture);
             sourceList.Add(etotalOffsetParam);
 
             sourceList.AddRange(EnableObserveEnergy(false));
