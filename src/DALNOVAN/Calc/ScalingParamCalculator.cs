@@ -60,10 +60,14 @@ namespace DALNOVAN.Calc
         public bool AutoScale(double targetScaleFactor, bool upscale)
         {
             // Each failed attempt sets both bounds to ten times the old minimum, so the window
-            // collapses to a single value and widens until a match is accepted; a target that
-            // never yields a matching sign can keep this loop running.
+            // collapses to a single value and widens until a match is accepted; once the bounds
+            // can no longer grow, a target that never yields a matching sign reports false.
             while (!Scale(targetScaleFactor, _maxRelErr, _minRelErr, upscale))
+            {
+                if (_minRelErr * 10.0 == _minRelErr)
+                    return false;
                 SetReletiveErrRange(_minRelErr * 10.0, _minRelErr * 10.0);
+            }
             // True only when the last rounded factor tried is non-zero; a tiny target that rounds
             // to 0 at every shift reports false.
             return _roundedCalcedScaleFactor != 0;
