@@ -187,6 +187,7 @@ namespace DALNOVAN.Settings.Calc {
 		/// </summary>
 		private void ConfigReaderOutput() {
 			int tmpEFieldIndicator;
+			HashSet<FixedPosVariable> configuredDefs = new HashSet<FixedPosVariable>();
 
 			List<string> cmdList = new List<string>();
 			for (int i = 0; i < _wizardData.DisplayType.Lines; i++) {
@@ -201,14 +202,15 @@ namespace DALNOVAN.Settings.Calc {
 							def = derivedDef.Source as FixedPosVariable;
 					}
 					if (def != null) {
-						if (def.EField < 0) {
+						if (configuredDefs.Add(def)) {
 							// In Var mode the decimal place comes from the variable definition;
 							// otherwise it is 0.
 							tmpEFieldIndicator = _protocolDef.DecMode == DecPointMode.Var ? def.DecPlace : 0;
 							// An EField is assigned once per definition, and a definition that
-							// already has a field is skipped, so derived variables that share a
-							// source set up only one field.
-							def.EField = XC4GlobalParams.NextEfieldIndex;
+							// was already configured in this pass is skipped, so derived variables
+							// that share a source set up only one field.
+							if (def.EField < 0)
+								def.EField = XC4GlobalParams.NextEfieldIndex;
 							// A negative index means no evaluation field is free.
 							if (def.EField < 0)
 								throw new MyException.EfieldResourceException(
