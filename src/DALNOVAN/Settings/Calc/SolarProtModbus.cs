@@ -207,6 +207,8 @@ namespace DALNOVAN.Settings.Calc
             for (int i = 0; i < _wizardData.DisplayType.Lines; i++)
             {
                 var dispVar = _wizardData.DisplayType.GetVariable(i);
+                if (dispVar == null)
+                    continue;
                 var spvar = _protocolDef.GetVariable(dispVar.VarType) as SolarProtocolVariable;
 
                 // A derived variable has no register of its own, so its source variable is given

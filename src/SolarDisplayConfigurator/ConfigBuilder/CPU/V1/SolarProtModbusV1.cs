@@ -189,6 +189,8 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
             for (int i = 0; i < this._wizardData.DisplayType.Lines; i++)
             {
                 var displayVar = this._wizardData.DisplayType.GetVariable(i);
+                if (displayVar == null)
+                    continue;
                 // Derived variables use the EField of their source variable, so both share a
                 // single reader output.
                 SolarProtocolVariable protVar = this._protocolDef.GetVariable(displayVar.VarType) as SolarProtocolVariable;

@@ -216,6 +216,8 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
             for (int i = 0; i < _wizardData.DisplayType.Lines; i++)
             {
                 DisplayVariable display = _wizardData.DisplayType.GetVariable(i);
+                if (display == null)
+                    continue;
                 SolarProtocolVariable itemData = _protocolDef.GetVariable(display.VarType) as SolarProtocolVariable;
 
                 if (itemData == null)
