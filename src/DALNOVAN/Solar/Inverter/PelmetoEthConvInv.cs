@@ -24,7 +24,7 @@ namespace DALNOVAN.Solar.Inverter
 
         public const string IP_ADR = "192.168.0.130";
         private const string myName = "Pelmeto Ethernet Gateway";
-        private NetworkProtocolType _selectedNetProtocol;
+        private NetworkProtocolType _selectedNetProtocol = myNetProtocols[0];
 
         public PelmetoEthConvInv(List<SolarInverter> list)
             : base( myName, list )
