@@ -30,7 +30,7 @@ namespace DALNOVAN.Solar.Inverter
 			= new SolarProtocolType[] { SolarProtocolType.PelmetoEthV1 };
 		private static readonly NetworkProtocolType[] myNetProtocols = new[] { NetworkProtocolType.HTTP };
 
-		private NetworkProtocolType _selectedNetProtocol;
+		private NetworkProtocolType _selectedNetProtocol = myNetProtocols[0];
 		#endregion
 
 		#region contructor/destructor
@@ -106,8 +106,7 @@ namespace DALNOVAN.Solar.Inverter
 				} 
 				else 
 				{
-					// Reached only when the selected protocol is not HTTP, for example while the
-					// field still holds its default value.
+					// Reached only when the selected protocol is not HTTP.
 					throw new NotSupportedException();
 				}
 			}
