@@ -98,7 +98,7 @@ namespace SolarDisplayConfigurator.Communication
             if (!cpuEthReader.Read())
             {
                 // StartFailed and ConfigFailed each show their own message; any other failure
-                // result falls through and is treated as success.
+                // result returns false without a message.
                 if (cpuEthReader.Result == XC4ConfigResult.StartFailed)
                 {
                     MessageBox.Show(_rmMessage.GetString("strErrDispConnect"),
@@ -121,6 +121,7 @@ namespace SolarDisplayConfigurator.Communication
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
+                return false;
             }
 
             // Command responses are stored only on success; subclasses read these lists while
