@@ -203,6 +203,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
         {
             List<string> cmdList = new List<string>();
             int decMode;
+            List<FixedPosVariable> doneVars = new List<FixedPosVariable>();
             // Goes through each display line and gives an e-field only to the variables that are
             // actually shown.
             for (int index = 0; index < _wizardData.DisplayType.Lines; index++)
@@ -221,14 +222,18 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
                             fixVar = derVar.Source as FixedPosVariable;
                         }
                     }
-                    // A negative EField means no index has been assigned yet, so a source shared
-                    // by several lines is set up only once.
-                    if ((fixVar != null) && (fixVar.EField < 0))
+                    // A source shared by several lines is set up only once per Generate; a
+                    // negative EField means no index has been assigned yet.
+                    if ((fixVar != null) && !doneVars.Contains(fixVar))
                     {
+                        doneVars.Add(fixVar);
                         // Decimal places are sent only in variable mode; in fixed mode the value
                         // is passed as 0.
                         decMode = (_protocolDef.DecMode == Protocol.DecPointMode.Var) ? fixVar.DecPlace : 0;
-                        fixVar.EField = _wizardData.XC4GlobalParams.NextEfieldIndex;
+                        if (fixVar.EField < 0)
+                        {
+                            fixVar.EField = _wizardData.XC4GlobalParams.NextEfieldIndex;
+                        }
                         // A negative index from the global allocator means every e-field is in
                         // use; this throws instead of emitting a field with no valid slot.
                         if (fixVar.EField < 0)

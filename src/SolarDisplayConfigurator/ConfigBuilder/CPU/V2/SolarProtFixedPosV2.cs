@@ -167,6 +167,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
         {
             List<String> cmdTmp = new List<string>();
             int decPlace;
+            List<FixedPosVariable> doneVars = new List<FixedPosVariable>();
             for (int i = 0; i < _wizardData.DisplayType.Lines; i++)
             {
                 DisplayVariable dispValInfo = _wizardData.DisplayType.GetVariable(i);
@@ -184,17 +185,21 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
 
                     if (protVariable != null)
                     {
-                        // A variable that already has an EField is not given a second one, so
-                        // several display lines sharing one source, directly or through a
+                        // A variable is set up once per Generate and keeps an EField it already
+                        // has, so several display lines sharing one source, directly or through a
                         // DerivedVariable, share one field.
-                        if (protVariable.EField < 0)
+                        if (!doneVars.Contains(protVariable))
                         {
+                            doneVars.Add(protVariable);
                             // Decimal places apply only in variable mode; in fixed mode the
                             // decimal point is handled by the reader instead.
                             decPlace = (_protocolDef.DecMode == DecPointMode.Var) ? protVariable.DecPlace : 0;
 
                             //IN.RD.xx.NumOut
-                            protVariable.EField = _wizardData.XC4GlobalParams.NextEfieldIndex;
+                            if (protVariable.EField < 0)
+                            {
+                                protVariable.EField = _wizardData.XC4GlobalParams.NextEfieldIndex;
+                            }
                             // A negative index means the global EField pool is used up.
                             if (protVariable.EField < 0)
                             {
