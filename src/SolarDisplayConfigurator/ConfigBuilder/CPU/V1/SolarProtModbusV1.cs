@@ -23,6 +23,8 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
 
         private List<ComSourceItem> _cmdList = new List<ComSourceItem>();
 
+        private HashSet<SolarProtocolVariable> _assignedEfieldVars = new HashSet<SolarProtocolVariable>();
+
         public SolarProtModbusV1(ISolarProtModbus protocolDef, WizardData wizardData, XC4UserParamHandlerV1 userParams)
         {
             if (protocolDef == null)
@@ -186,6 +188,7 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
         private void ConfigReaderOutput()
         {
             List<string> msgBuffer = new List<string>();
+            HashSet<SolarProtocolVariable> configuredVars = new HashSet<SolarProtocolVariable>();
             for (int i = 0; i < this._wizardData.DisplayType.Lines; i++)
             {
                 var displayVar = this._wizardData.DisplayType.GetVariable(i);
@@ -204,16 +207,20 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V1
                 }
 
                 // Nur für echte Solarkomm-Variable Efield´s anlegen
-                if (protVar != null && protVar.EField < 0)
+                if (protVar != null && (protVar.EField < 0 || this._assignedEfieldVars.Contains(protVar)) && configuredVars.Add(protVar))
                 {
                     // EFeld wird im Display benötigt
                     // Nächstes verfügbare wählen und auf '0.2sec' parametrieren
 
-                    protVar.EField = this._wizardData.XC4GlobalParams.NextEfieldIndex;
-                    // A negative index means no free EField is left.
                     if (protVar.EField < 0)
                     {
-                        throw new DALNOVAN.Exceptions.EfieldResourceException("SolarProtModbus can´t get efield for " + protVar.VarType.ToString());
+                        protVar.EField = this._wizardData.XC4GlobalParams.NextEfieldIndex;
+                        // A negative index means no free EField is left.
+                        if (protVar.EField < 0)
+                        {
+                            throw new DALNOVAN.Exceptions.EfieldResourceException("SolarProtModbus can´t get efield for " + protVar.VarType.ToString());
+                        }
+                        this._assignedEfieldVars.Add(protVar);
                     }
 
                     XC4ParamConverter.XC4ParamListToSetCmdList(XC4UserParamBuilderV1.EFieldSettings(protVar.EField, 1, 0, 0, 0, 0, 0).ToArray(), msgBuffer, XC4CpuCmdList.cmdSet);

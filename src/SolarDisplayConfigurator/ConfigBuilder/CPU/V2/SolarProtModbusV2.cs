@@ -206,12 +206,13 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
 
         /// <summary>
         /// Gives an e-field to every protocol variable behind a display line, following a derived
-        /// variable to its source; a variable already holding one (EField &gt;= 0) is left as is,
-        /// so a source shared by several lines is set up once.
+        /// variable to its source; a variable already holding one (EField &gt;= 0) keeps it, and a
+        /// source shared by several lines is set up once per Generate.
         /// </summary>
         private void ConfigReaderOutput()
         {
             List<String> cmdList = new List<String>();
+            List<SolarProtocolVariable> doneVars = new List<SolarProtocolVariable>();
 
             for (int i = 0; i < _wizardData.DisplayType.Lines; i++)
             {
@@ -229,11 +230,15 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU.V2
                     }
                 }
 
-                if (itemData != null && itemData.EField < 0)
+                if (itemData != null && !doneVars.Contains(itemData))
                 {
+                    doneVars.Add(itemData);
                     // Takes the next free index from the global counter, which the top-level
                     // generator resets before each run.
-                    itemData.EField = _wizardData.XC4GlobalParams.NextEfieldIndex;
+                    if (itemData.EField < 0)
+                    {
+                        itemData.EField = _wizardData.XC4GlobalParams.NextEfieldIndex;
+                    }
 
                     if (itemData.EField < 0)
                     {
