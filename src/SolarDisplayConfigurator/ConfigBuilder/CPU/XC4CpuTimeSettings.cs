@@ -68,12 +68,12 @@ namespace SolarDisplayConfigurator.ConfigBuilder.CPU
             }
 
             int timeOffset = (int)Settings.Default.timeOffset;
-            // The offset is added to _time itself, so each call of Generate with a fixed time
-            // shifts it again. With an offset of 2 seconds, a fixed 12:00:00 yields 12:00:02, then
-            // 12:00:04.
-            _time += new TimeSpan(0, 0, timeOffset);
+            // The offset is added to a copy of _time, so each call of Generate with a fixed time
+            // sends the same shifted time. With an offset of 2 seconds, a fixed 12:00:00 yields
+            // 12:00:02 each time.
+            DateTime time = _time + new TimeSpan(0, 0, timeOffset);
 
-            XC4UserParamBuilder.SetTime(XC4CpuCmdList.FormatTime(_time), cmdList);
+            XC4UserParamBuilder.SetTime(XC4CpuCmdList.FormatTime(time), cmdList);
 
             _cmdList.AddRange(ComSourceItemBuilder.ItemList(cmdList, Delay));
         }
