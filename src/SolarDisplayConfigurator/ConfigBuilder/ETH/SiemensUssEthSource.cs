@@ -111,14 +111,15 @@ namespace SolarDisplayConfigurator.ConfigBuilder.ETH
             else
             {
                 //Only one source
-                _invParamList.AddRange(_invParamExtSensorList);
-                if (_invParamList.Count != 0)
+                List<EthInverterParam> allInvList = new List<EthInverterParam>(_invParamList);
+                allInvList.AddRange(_invParamExtSensorList);
+                if (allInvList.Count != 0)
                 {
                     if (MinSource > MaxSource)
                     {
                         throw new System.InvalidOperationException("MinSource > MaxSource");
                     }
-                    paramList.AddRange(InverterToEthSource(_invParamList, MaxSource, MinSource, out _lastUsedSource));
+                    paramList.AddRange(InverterToEthSource(allInvList, MaxSource, MinSource, out _lastUsedSource));
                 }
             }
 
