@@ -102,7 +102,7 @@ namespace SolarDisplayConfigurator
                 }
                 else if (Result == XC4ConfigResult.ConfigFailed)
                 {
-                    if (IsRealCpuError(CpuConfigError))
+                    if (IsRealCpuError(CpuConfigError) || (EthConfigError != null && EthConfigError.Count > 0))
                     {
                         result = false;
                     }

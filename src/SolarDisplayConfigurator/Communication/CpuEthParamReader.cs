@@ -87,14 +87,15 @@ namespace SolarDisplayConfigurator.Communication
                 CpuConfigError = cfg.CpuErrList;
                 EthConfigError = cfg.EthErrList;
                 // A failed start is always an error; a failed configuration counts as an error
-                // only if IsRealCpuError finds one; any other non-success result is an error.
+                // only if IsRealCpuError finds one or the Ethernet module reports any; any other
+                // non-success result is an error.
                 if (Result == XC4ConfigResult.StartFailed)
                 {
                     retVal = false;     // Error
                 }
                 else if (Result == XC4ConfigResult.ConfigFailed)
                 {
-                    if (IsRealCpuError(CpuConfigError))
+                    if (IsRealCpuError(CpuConfigError) || (EthConfigError != null && EthConfigError.Count > 0))
                     {
                         retVal = false; // Error
                     }
