@@ -52,6 +52,7 @@ namespace DALNOVAN.IO
         private IComSource _comSource;
         private int _txCount;
         private bool _abortTx;
+        private int _abortEotRaised;
         private int _delay;
         private string _cmd;
 
@@ -165,8 +166,11 @@ namespace DALNOVAN.IO
                     }
                 }
 
-                _disposed = true;
-                _udpCom.Clear();
+                lock (_lockUdpCom)
+                {
+                    _disposed = true;
+                    _udpCom.Clear();
+                }
 
                 if (_readThread != null)
                 {
@@ -285,6 +289,7 @@ namespace DALNOVAN.IO
 
             _txCount = 0;
             _abortTx = false;
+            _abortEotRaised = 0;
             _delay = 0;
 
             ContinueTransmission();
@@ -399,7 +404,10 @@ namespace DALNOVAN.IO
 
             if (_abortTx)
             {
-                OnEot(new ComChannelEotResultEventArgs(ComEotResult.TransmissionAborted));
+                if (Interlocked.Exchange(ref _abortEotRaised, 1) == 0)
+                {
+                    OnEot(new ComChannelEotResultEventArgs(ComEotResult.TransmissionAborted));
+                }
                 return;
             }
 
@@ -457,6 +465,7 @@ namespace DALNOVAN.IO
             catch (Exception)
             {
                     _writeDoneEvent.Set();
+                    OnEot(new ComChannelEotResultEventArgs(ComEotResult.Failed));
             }
         }
         private void ReadThread()
