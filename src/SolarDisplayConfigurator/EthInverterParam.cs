@@ -97,8 +97,8 @@ namespace SolarDisplayConfigurator
         }
 
         /// <summary>
-        /// Equal users are ordered by path, and equal paths compare as 0. Any differing user
-        /// returns -1 both ways round, so this is not a consistent sort order.
+        /// Orders by IP address and port as the base class does, then by user, then by path.
+        /// Equal paths compare as 0.
         /// </summary>
         public override int CompareTo(object other)
         {
@@ -106,6 +106,10 @@ namespace SolarDisplayConfigurator
             if (otherFtpInvParam == null)
             {
                 throw new ArgumentException("not a FtpInverterParam");
+            }
+            else if (base.CompareTo(otherFtpInvParam) != 0)
+            {
+                return base.CompareTo(otherFtpInvParam);
             }
             else if (User == otherFtpInvParam.User)
             {
@@ -120,7 +124,7 @@ namespace SolarDisplayConfigurator
             }
             else
             {
-                return -1;
+                return string.Compare(User, otherFtpInvParam.User);
             }
         }
     }
