@@ -192,6 +192,8 @@ namespace SolarDisplayConfigurator
             numericUpDownPort.Minimum = _ethInv.MinNetPort;
             numericUpDownPort.Maximum = _ethInv.MaxNetPort;
             numericUpDownPort.Value = _ethInv.DefNetPort;
+
+            InitListViewInverter();
          }
 
         public override bool DoNext()
@@ -389,9 +391,8 @@ namespace SolarDisplayConfigurator
             if (saveFileDlg.ShowDialog() == DialogResult.OK)
             {
                 List<string> exportedData;
-                // The export format follows the selected protocol. Each export method casts every
-                // list entry in its foreach, so all entries must have that protocol's parameter
-                // type.
+                // The export format follows the selected protocol. Each export method writes only
+                // the list entries that have that protocol's parameter type.
                 if (_ethInv.SelectedNetProtocol == NetworkProtocolType.FTP)
                 {
                     exportedData = ExportFtpInverter();
@@ -536,10 +537,14 @@ namespace SolarDisplayConfigurator
         {
             ExtFtpInverterExchanger exporter = new ExtFtpInverterExchanger();
 
-            // Each entry must be an FtpInverterParam, or the foreach cast throws
-            // InvalidCastException.
-            foreach (FtpInverterParam paramInv in _wizardData.EthInverterList)
+            // Entries that are not an FtpInverterParam are skipped.
+            foreach (EthInverterParam listInv in _wizardData.EthInverterList)
             {
+                FtpInverterParam paramInv = listInv as FtpInverterParam;
+                if (paramInv == null)
+                {
+                    continue;
+                }
                 ExtFtpInverter extInv = new ExtFtpInverter(paramInv.IpAdr, paramInv.Port, paramInv.ExtSensor, paramInv.User, paramInv.Password, paramInv.Path);
                 exporter.ExportInverter(extInv);
             }
@@ -551,10 +556,14 @@ namespace SolarDisplayConfigurator
         {
             ExtModbusInverterExchanger exporter = new ExtModbusInverterExchanger();
 
-            // Each entry must be a ModbusTcpInverterParam, or the foreach cast throws
-            // InvalidCastException.
-            foreach (ModbusTcpInverterParam paramInv in _wizardData.EthInverterList)
+            // Entries that are not a ModbusTcpInverterParam are skipped.
+            foreach (EthInverterParam listInv in _wizardData.EthInverterList)
             {
+                ModbusTcpInverterParam paramInv = listInv as ModbusTcpInverterParam;
+                if (paramInv == null)
+                {
+                    continue;
+                }
                 ExtModbusInverter extInv = new ExtModbusInverter(paramInv.IpAdr, paramInv.Port, paramInv.ExtSensor, paramInv.UnitID);
                 exporter.ExportInverter(extInv);
             }
