@@ -151,7 +151,7 @@ namespace SolarDisplayConfigurator {
             ClearError(textBoxPower);
             // A failed power check stops here, because the steps below parse the power text and
             // would throw.
-            if (!CheckPower()) {
+            if (!CheckPower() || !CheckPower2()) {
                 return;
             }
             // After a power change, the energy plausibility is only reported, never blocking. The
@@ -344,10 +344,10 @@ namespace SolarDisplayConfigurator {
 
         private bool CheckPower2() {
             double result;
-            // The second channel is also required to be above zero, even though the constructor
-            // fills it with "0".
+            // The second channel is optional, so zero is accepted; the constructor fills it
+            // with "0".
             bool ok = Double.TryParse(textBoxPower2.Text, out result)
-                        && result > 0
+                        && result >= 0
                         && !ContainsGroupSeperator(textBoxPower2.Text);
             if (!ok) {
                 SetError(comboBoxUnitPower2, _rmMessage.GetString("strErrInvalidInput"));
@@ -380,9 +380,15 @@ namespace SolarDisplayConfigurator {
             }
             UnitEnergy ue = UnitConverter.ToUnitEnergy(comboBoxUnitEnergy.SelectedItem.ToString());
             double energyKWh = energy * GeneralCalculator.EnergyTokWhFactor(ue);
+            double sumPeakPowerkW;
+            try {
+                sumPeakPowerkW = GetSumPeakPowerkW();
+            } catch (FormatException) {
+                return true;
+            }
             // The energy already entered is compared with the yield Etot20akWh works out for the
             // summed peak power of both channels. Only a value above that yield shows the warning.
-            if (GeneralCalculator.Etot20akWh(GetSumPeakPowerkW(), UnitPower.kW) < energyKWh) {
+            if (GeneralCalculator.Etot20akWh(sumPeakPowerkW, UnitPower.kW) < energyKWh) {
                 // YesNo lets the installer keep a high energy value (Yes returns true) or reject
                 // it (No returns false, and the caller cancels focus change). OK only informs and
                 // always returns true.
