@@ -557,6 +557,10 @@ namespace SolarDisplayConfigurator
                     // address is the one removed.
                     DeleteDisplay(ethDisp.IpAdr);
                 }
+                if (_selectedDisplay != null && _selectedDisplay.ListView == null)
+                {
+                    _selectedDisplay = null;
+                }
                 AutoSelectDisplay();
             }
         }
