@@ -195,8 +195,8 @@ namespace SolarDisplayConfigurator
                 VirtualDispParams.EthUserParams = EthUserParams;
             }
             
-            // These calls run even when VirtualDispParams is null, so a requester without virtual
-            // params must not use a virtual device.
+            // Without virtual params there is nothing to fill, so the handlers keep their values.
+            if (VirtualDispParams == null) { return; }
             if (CpuUserParams != null)
             {
                 VirtualDispParams.GetCpuUserParams();
