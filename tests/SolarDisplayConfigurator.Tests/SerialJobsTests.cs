@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -53,6 +54,30 @@ namespace SolarDisplayConfigurator.Tests
                 Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
                 Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
                 Assert.Contains("set Modbus.Address 1\n", dev.Transcript());
+            }
+        }
+
+        [Fact]
+        public void SerialInverterDisplayWithAnEmptyLineIsConfigured()
+        {
+            using (StandIn dev = new StandIn())
+            {
+                WizardData wd = Search(dev, InverterInterfaceType.RS232);
+                FillInverterPages(wd);
+                wd.DisplayType = Lines(wd, MeasuredVariableType.Power, MeasuredVariableType.None, MeasuredVariableType.EnergyTotal);
+                XC4Configurator cfg = Configuration.Run(wd, Factory.createXC4CpuSettings(wd), null);
+
+                Assert.Equal(XC4ConfigResult.Success, cfg.ConfigResult);
+                Assert.Equal(Configuration.SettingsFile(cfg), dev.Transcript());
+            }
+        }
+
+        [Fact]
+        public void SerialSearchListsADisplayWhoseDateCodeDayIsAbove12()
+        {
+            using (StandIn dev = new StandIn("--cpu-version \"DALNOVAN 2.04.00 Mar 14 2019\""))
+            {
+                Assert.Equal("2.04.00", Search(dev, InverterInterfaceType.S0).Display.VerCpu);
             }
         }
 
@@ -149,19 +174,40 @@ namespace SolarDisplayConfigurator.Tests
         [Fact]
         public void S0PageRefusesAnImpossiblePeakPower()
         {
-            WizardPageBase.ResManagerMessage = Program.RmMessage;
-            using (WizPageS0Parameter page = new WizPageS0Parameter(new WizardData(), ""))
+            using (WizPageS0Parameter page = S0Page("-3"))
             {
-                foreach (string[] field in new[] { new[] { "textBoxPulseRateImp", "5000" }, new[] { "textBoxPulseRatekWh", "1" },
-                                                   new[] { "textBoxEnergy", "0" }, new[] { "textBoxPower", "-3" } })
-                {
-                    page.Controls.Find(field[0], true)[0].Text = field[1];
-                }
                 ErrorProvider marks = (ErrorProvider)typeof(WizardPageBase).GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
 
                 Assert.False(page.DoNext());
                 Assert.NotEmpty(marks.GetError(page.Controls.Find("comboBoxUnitPower", true)[0]));
             }
+        }
+
+        [Fact]
+        public void S0PageAcceptsAnUnusedSecondChannel()
+        {
+            using (WizPageS0Parameter page = S0Page("12"))
+            {
+                foreach (string handler in new[] { "textBoxPower_Validating", "textBoxPower2_Validating" })
+                {
+                    typeof(WizPageS0Parameter).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, new CancelEventArgs() });
+                }
+
+                Assert.True(page.DoNext());
+            }
+        }
+
+        /// <summary>WizPageS0Parameter filled in by the user; the second power box keeps its 0.</summary>
+        private static WizPageS0Parameter S0Page(string power)
+        {
+            WizardPageBase.ResManagerMessage = Program.RmMessage;
+            WizPageS0Parameter page = new WizPageS0Parameter(new WizardData(), "");
+            foreach (string[] field in new[] { new[] { "textBoxPulseRateImp", "5000" }, new[] { "textBoxPulseRatekWh", "1" },
+                                               new[] { "textBoxEnergy", "0" }, new[] { "textBoxPower", power } })
+            {
+                page.Controls.Find(field[0], true)[0].Text = field[1];
+            }
+            return page;
         }
 
         /// <summary>WizPageSearchCom and its Next: scan, list the display, read its settings.</summary>
@@ -205,14 +251,20 @@ namespace SolarDisplayConfigurator.Tests
             wd.ModbusParameter = new ModbusParam(1, 2, 6, 4);
         }
 
-        /// <summary>WizPageDefineDisplay: one line per variable, in the unit the inverter's protocol gives.</summary>
+        /// <summary>
+        /// WizPageDefineDisplay: one line per variable, in the unit the inverter's protocol gives; a
+        /// line left at None has no entry, as when the page stores two such lines.
+        /// </summary>
         private static DisplayTypeEx Lines(WizardData wd, params MeasuredVariableType[] vars)
         {
             DisplayTypeEx type = new DisplayTypeEx(vars.Length, XCDispType.DALNOVAN_User);
             ISolarProt prot = SolarProtocolHandler.Protocol(wd.Inverter.SelectedSolarProtocol);
             for (int i = 0; i < vars.Length; i++)
             {
-                type.AddMeasuredVariable(vars[i], prot.GetVariable(vars[i]).Unit, 5 + i, -1, i);
+                if (vars[i] != MeasuredVariableType.None)
+                {
+                    type.AddMeasuredVariable(vars[i], prot.GetVariable(vars[i]).Unit, 5 + i, -1, i);
+                }
             }
             return type;
         }
