@@ -286,7 +286,7 @@ namespace DALNOVAN.IO
         /// </summary>
         private void DoRequest(IPAddress localIp)
         {
-            int quatro = 0;
+            int requestCount = 0;
             byte[] txBytes = Encoding.GetEncoding(CODE_PAGE).GetBytes(BroadcastRequest);
             IPEndPoint ipEndPointRx = new IPEndPoint(localIp, _rxPort);
 
@@ -298,9 +298,9 @@ namespace DALNOVAN.IO
                 IPEndPoint ipEndPointTx = new IPEndPoint(targetIp, _txPort);
                 IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
                  
-                while (quatro < Retry)
+                while (requestCount < Retry)
                 {
-                    quatro++;
+                    requestCount++;
                     // Each retry sends the request again, so a device can reply more than once and
                     // DevResponseEvent can fire several times for it.
                     udpClient.Send(txBytes, txBytes.Length, ipEndPointTx);
