@@ -275,7 +275,7 @@ namespace DALNOVAN.Settings.Calc {
 			// power//
 			double sFactor = t;
 
-			// Display units per kW, times 10^4. Whenever the running value drops below 1, it is
+			// kW per display unit, times 10^4. Whenever the running value drops below 1, it is
 			// inverted into sFactor and reset to 1, so the later steps only ever divide an integer
 			// count.
 			double pw = S0_ENERGY_MULT_POW10 * GeneralCalculator.PowerTokWFactor(PowerUnit);
