@@ -106,7 +106,7 @@ namespace SolarDisplayConfigurator
                 {
                     TcpClientCom tcpCom = new TcpClientCom() { IpAddress = IpAdr };
                     // A long receive timeout of 21 s.
-                    tcpCom.RxContinueTout = 21000;
+                    tcpCom.RxContinueTout = WizardData.TCP_RX_CONTINUE_TOUT;
                     if (comMode == ComMode.Cpu)
                     {
                         tcpCom.Port = PortTunnel;
@@ -130,17 +130,17 @@ namespace SolarDisplayConfigurator
                     DALNOVAN.IO.UdpBroadcastCom udpCom = new DALNOVAN.IO.UdpBroadcastCom() { MacAddr = MacAdr };
                     udpCom.LocalAddress = Properties.Settings.Default.udpLocalAddress;
                     udpCom.TargetAddress = Properties.Settings.Default.udpTargetAddress;
-                    udpCom.RxContinueTout = 20000;
+                    udpCom.RxContinueTout = WizardData.UDP_RX_CONTINUE_TOUT;
                     if (comMode == ComMode.Cpu)
                     {
-                        udpCom.RxPort = 20230;
-                        udpCom.TxPort = 20220;
+                        udpCom.RxPort = WizardData.UDP_CONFIG_CPU_RXPORT;
+                        udpCom.TxPort = WizardData.UDP_CONFIG_CPU_TXPORT;
                         return udpCom;
                     }
                     else if (comMode == ComMode.Eth)
                     {
-                        udpCom.RxPort = 20210;
-                        udpCom.TxPort = 20200;
+                        udpCom.RxPort = WizardData.UDP_CONFIG_ETH_RXPORT;
+                        udpCom.TxPort = WizardData.UDP_CONFIG_ETH_TXPORT;
                         return udpCom;
                     }
                     else

@@ -44,7 +44,7 @@ namespace SolarDisplayConfigurator
                 if (Detection != DispDetectionType.Virtual)
                 {
                     // Real serial devices wait up to 3000 ms for further received data.
-                    return new SerialCom() { PortName = ComPort, BaudRate = BaudRate, RxContinueTout = 3000 };
+                    return new SerialCom() { PortName = ComPort, BaudRate = BaudRate, RxContinueTout = WizardData.SER_RX_CONTINUE_TOUT };
                 }
                 else
                 {

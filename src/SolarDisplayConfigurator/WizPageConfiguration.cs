@@ -41,7 +41,7 @@ namespace SolarDisplayConfigurator
 
             // Scanner ports and the broadcast request text must match what the devices answer to;
             // Retry 2 lets the scan repeat the request.
-            _ethScanner = new EthXC4Scanner(20100, 20000);
+            _ethScanner = new EthXC4Scanner(WizardData.UDP_BROADCAST_RXPORT, WizardData.UDP_BROADCAST_TXPORT);
             _ethScanner.Retry = 2;
             _ethScanner.BroadcastRequest = "PelmetoDeviceSearch";
             _ethScanner.ResponseParser = new EthDevSearchResponseParser();

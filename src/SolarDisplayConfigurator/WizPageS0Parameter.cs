@@ -292,9 +292,9 @@ namespace SolarDisplayConfigurator {
             // The pulse frequency at full plant power is capped at 60000. The larger of the two
             // channels is used, not their sum, because each channel drives its own meter at its
             // own peak power.
-            bool ok = S0ParamCalculator.CalcFreqPulse(peakPowerkW, perkWh) <= 60000;
+            bool ok = S0ParamCalculator.CalcFreqPulse(peakPowerkW, perkWh) <= S0ParamCalculator.MAX_FREQ_PULSE;
             if (!ok) {
-                SetError(labelPulseRateUnit, String.Format(_rmMessage.GetString("strErrImpRate"), 60000));
+                SetError(labelPulseRateUnit, String.Format(_rmMessage.GetString("strErrImpRate"), S0ParamCalculator.MAX_FREQ_PULSE));
                 return ok;
             }
             ClearError(labelPulseRateUnit);

@@ -78,7 +78,7 @@ namespace SolarDisplayConfigurator
             listViewDevices.SmallImageList.Images.Add(Properties.Resources.IconIpAdrNotChecked);
             listViewDevices.SmallImageList.Images.Add(Properties.Resources.IconIpAdrChecked);
 
-            _ethScanner = new EthXC4Scanner(20100, 20000);
+            _ethScanner = new EthXC4Scanner(WizardData.UDP_BROADCAST_RXPORT, WizardData.UDP_BROADCAST_TXPORT);
             _ethScanner.BroadcastRequest = "PelmetoDeviceSearch";
             _ethScanner.ResponseParser = new EthDevSearchResponseParser();
             _ethScanner.LocalAddress = Properties.Settings.Default.udpLocalAddress;
