@@ -379,11 +379,10 @@ namespace SolarDisplayConfigurator
             // selected from it.
             this.UpdateCBUnit(cbUnit, dispVar.VarType);
             cbUnit.SelectedItem = this.GetLocalizedUnit(dispVar.Unit);
-            numDecPlaces.Value = dispVar.DecimalDigits;
-            // The maximum is set after the value; a stored DecimalDigits above the old maximum
-            // makes the Value setter throw ArgumentOutOfRangeException before the new limit
-            // applies.
+            // The maximum is set before the value, so a stored DecimalDigits above the old maximum
+            // is taken.
             numDecPlaces.Maximum = dispVar.Digits - 1;
+            numDecPlaces.Value = dispVar.DecimalDigits;
         }
 
         private void SetCtrlsDefaults(ComboBox cbMeasuredVar, TextBox numDigits, NumericUpDown numDecPlaces, ComboBox cbUnit)
